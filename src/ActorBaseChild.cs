@@ -1,0 +1,158 @@
+using UnityEngine;
+using System.Collections;
+
+/// <summary>
+/// Runs turn and animation steps from commandFlg: even indices 4, 6, 8 set up a turn and the next
+/// odd index runs it; 10 starts a clip and 11 marks it playing.
+/// </summary>
+public class ActorBaseChild : MonoBehaviour {
+	
+	// P[WXfr
+	public GameObject gameSystem;
+	public string commandText = string.Empty;
+	
+	public string faceName;
+	public string aniClipText;
+	
+	public float waitTime;
+	private Quaternion fromRot;
+	private Quaternion toRot;
+	private float plusTime;
+	private float baseXY;
+	private float faceRot;
+	private float faceSmooth;
+	private Texture2D mainTexture;
+	public Texture2D newTexture;
+	
+	private AdvScript advScript;
+	public bool[] commandFlg = new bool[12];
+	
+	// AjChp
+	private float animTime;
+	
+	// CSV_
+	private AnimationState animationState;
+	
+	// faŽspC
+	public bool delay;
+	
+	// Start is called once before the first execution of Update after the MonoBehaviour is created
+	void Start () {
+		advScript = gameSystem.GetComponent<AdvScript>();
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		ScriptRun();
+	}
+	
+	// ASƎs
+	private void ScriptRun(){
+		
+		// 4 u
+		FaceAniIni(4);
+		FaceAniRun(5);
+		
+		// 6 u
+		FaceAniIni(6);
+		FaceAniRun(7);
+		
+		// 8 u
+		FaceAniIni(8);
+		FaceAniRun(9);
+		
+		// 10 A
+		if (commandFlg[10]){
+			
+			print("test2");
+			
+			string animText = aniClipText;
+			AnimationClip animClip = Resources.Load("Animations/" + animText, typeof(AnimationClip)) as AnimationClip;
+			animation.clip = animClip;
+			animation.AddClip(animClip, animText);
+			animation.Play(animText);
+			animTime = animClip.length;
+			
+			commandFlg[10] = false;
+			commandFlg[11] = true;
+			
+			// ヘҖSẴAꥌ4̏ꍇ
+			if (!delay){
+				// Without delay the coroutine waits zero seconds, so the script advances right
+				// away while the clip keeps playing.
+				animTime = 0.0f;
+			}
+			StartCoroutine(Time1(animTime));
+		}
+	}
+	
+	// sԑҋ@RsubstBp[`
+	IEnumerator Time1(float time){
+	
+		yield return new WaitForSeconds(time);
+		advScript.scriptNo++;
+		commandFlg[11] = false;
+		StopCoroutine("Time1");
+		
+	}
+	
+	// ʏ̕sA
+	private void FaceAniIni(int i){
+		if (commandFlg[i]){
+			switch (i){
+			case 4:
+				// Only the turn at index 4 picks up newTexture; it is shown later, when index 7
+				// runs.
+				faceRot = 90.0f;
+				mainTexture = newTexture;
+				break;
+			case 6:
+				faceRot = -90.0f;
+				break;
+			case 8:
+				faceRot = 180.0f;
+				break;
+			}
+			commandFlg[i] = false;
+			commandFlg[i+1] = true;
+			Vector3 fromAngle = transform.rotation.eulerAngles;
+			// Only yaw is replaced, so pitch and roll are kept from the current rotation.
+			fromAngle.y = faceRot;
+			toRot = Quaternion.Euler(fromAngle);
+			fromRot = transform.rotation;
+			plusTime = Time.time;
+		}
+	}
+	
+	// ʏ̕sAs
+	private void FaceAniRun(int i){
+		
+		
+		if (commandFlg[i]){
+			float rate;
+			// Index 7 snaps at once instead of easing.
+			if (i == 7){
+				if (i == 7){
+					transform.renderer.material.mainTexture = mainTexture;
+				}
+				transform.rotation = toRot;
+				rate = 1.0f;
+			}
+			else {
+				rate = Time.time - plusTime;
+				// Rate is scaled by 4, so the turn finishes in about 0.25 seconds.
+				transform.rotation = Quaternion.Slerp(fromRot, toRot, rate * 4.0f);
+			}
+			Vector3 localAngle = transform.rotation.eulerAngles;
+			Vector3 toAngle = toRot.eulerAngles;
+			if (localAngle.y == toAngle.y){
+				transform.rotation = toRot;
+				commandFlg[i] = false;
+				// F8̏ꍇMH
+				if (i != 9){
+					commandFlg[i+1] = true;
+				}
+			}
+		}
+	}
+}

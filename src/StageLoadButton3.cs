@@ -1,0 +1,28 @@
+using UnityEngine;
+
+public class StageLoadButton3 : MonoBehaviour
+{
+	public GameObject stageLoad;
+	
+	private StageLoadScript stageLoadScript;
+	
+	// Use this for initialization
+	void Start () {
+		stageLoadScript = stageLoad.GetComponent<StageLoadScript>();
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+	
+	/// <summary>
+	/// Only loads slot 2 when that slot holds save data; a click on an empty slot does nothing.
+	/// </summary>
+	void OnClick(){
+		
+		if(stageLoadScript.selectData2){
+			stageLoadScript.StageLoad(2);
+		}		
+	}
+}

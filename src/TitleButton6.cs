@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class TitleButton6 : MonoBehaviour
+{
+	
+	void OnClick(){
+		// Records are saved before quitting.
+		SaveLoadScript.PlayerRecordSave();
+		Application.Quit();
+	}
+}
