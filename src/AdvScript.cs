@@ -510,7 +510,7 @@ public class AdvScript : MonoBehaviour {
 	/// スクリプト：表情を変更する
 	/// (aniFlgがtrueの場合はアニメーションさせて変更)
 	/// </summary>
-	public void ScFaceChange(int targetNo, string key, bool aniFlg){
+	public void ScFaceChange(int targetNo, string key, bool aniFlg = false){
 		CheckNull("FaceChange", key);
 		ScriptText scriptTextTmp;
 		scriptTextTmp = new ScriptText();

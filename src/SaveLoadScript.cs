@@ -27,7 +27,7 @@ public class SaveLoadScript : MonoBehaviour
 	{
 		// Every save file sits in the folder from GetDataDirectory, which creates it first, so
 		// opening does not fail on a missing folder.
-		string fileName = GetDataDirectory() + @"\" + fileNm;
+		string fileName = Path.Combine(GetDataDirectory(), fileNm);
 
 		// Append is false, so each save replaces the whole file. The line order is the file format
 		// and must match the load that reads it.
@@ -64,7 +64,7 @@ public class SaveLoadScript : MonoBehaviour
 		// then use the reader without a null check.
 		try
 		{
-			string fileName = GetDataDirectory() + @"\" + fileNm;
+			string fileName = Path.Combine(GetDataDirectory(), fileNm);
 	
 			return new StreamReader(fileName,
 									Encoding.GetEncoding("utf-8"));
@@ -110,7 +110,7 @@ public class SaveLoadScript : MonoBehaviour
 	//指定ファイルの存在を確認する
 	private static bool FileExist(string fileNm)
 	{
-		string fileName = GetDataDirectory() + @"\" + fileNm;
+		string fileName = Path.Combine(GetDataDirectory(), fileNm);
 
 		if (File.Exists(fileName))
 		{
@@ -309,7 +309,7 @@ public class SaveLoadScript : MonoBehaviour
 		string appData = System.Environment.GetFolderPath(
  									System.Environment.SpecialFolder.ApplicationData);
 
-		string retPath =appData + @"\fairyGameData";
+		string retPath =Path.Combine(appData, "fairyGameData");
 
 		// CreateDirectory does nothing when the folder already exists.
 		System.IO.Directory.CreateDirectory(retPath);

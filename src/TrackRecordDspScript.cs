@@ -52,11 +52,11 @@ public class TrackRecordDspScript : MonoBehaviour
 	public void SetRecordFlgDsp(int no)
 	{
 		SaveLoadScript.TrackRecordTrueSave(no);
+		GameData.AddTrackRecordFlg(no);
 		string txt = string.Empty;
 		txt = "【実績解除】" + GameData.GetTrackRecord1(no) + " \n" + GameData.GetTrackRecord2(no);
 		this.tweetScript.PostTweet(txt);
 
-		GameData.AddTrackRecordFlg(no);
 		GameData.AddTrackRecordPool(no);
 		// State 1 makes Update start the display timer on the next frame.
 		GameData.TrackRecordDspState = 1;
