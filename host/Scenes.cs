@@ -10,6 +10,14 @@ public static partial class Scenes
 		Engine.Scenes["TitleInitialize"] = TitleInitialize;
 		Engine.Scenes["NameEntry"] = () => Obj("NameEntry", typeof(NameEntryScript));
 		Engine.Scenes["Title"] = Title;
+		Engine.Scenes["Title2"] = () => Obj("Title2", typeof(Title2Script));
+		Engine.Scenes["TitleDifficult"] = TitleDifficult;
+		Engine.Scenes["TitleOption"] = TitleOption;
+		Engine.Scenes["StageLoad"] = StageLoad;
+		Engine.Scenes["StageSave"] = StageSave;
+		Engine.Scenes["StageInitialize"] = () => Obj("StageInitialize", typeof(StageInitializeScript));
+		Engine.Scenes["TrackRecord"] = TrackRecord;
+		Engine.Scenes["PlayerRecord"] = PlayerRecord;
 	}
 
 	/// <summary>A root object with the given components.</summary>
@@ -44,5 +52,51 @@ public static partial class Scenes
 		Obj("TitleButton5", typeof(TitleButton5));
 		Obj("TitleButton6", typeof(TitleButton6));
 		Obj("TitleButton7", typeof(TitleButton7));
+	}
+
+	static void TitleDifficult()
+	{
+		Obj("TitleDifficult", typeof(TitleDifficultScript));
+		Obj("TitleDifficultButtonE", typeof(TitleDifficultButtonE));
+		Obj("TitleDifficultButtonN", typeof(TitleDifficultButtonN));
+		Obj("TitleDifficultButtonH", typeof(TitleDifficultButtonH));
+		Obj("TitleDifficultButtonExit", typeof(TitleDifficultButtonExit));
+	}
+
+	static void TitleOption()
+	{
+		Obj("TitleOption", typeof(TitleOption), typeof(Demo), typeof(AudioSource));
+		Obj("TitleOptionEnd", typeof(TitleOptionEnd));
+	}
+
+	static void StageLoad()
+	{
+		GameObject stageLoad = Obj("StageLoad", typeof(StageLoadScript));
+		Obj("StageLoadButton1", typeof(StageLoadButton1)).GetComponent<StageLoadButton1>().stageLoad = stageLoad;
+		Obj("StageLoadButton2", typeof(StageLoadButton2)).GetComponent<StageLoadButton2>().stageLoad = stageLoad;
+		Obj("StageLoadButton3", typeof(StageLoadButton3)).GetComponent<StageLoadButton3>().stageLoad = stageLoad;
+	}
+
+	static void StageSave()
+	{
+		GameObject stageSave = Obj("StageSave", typeof(StageSaveScript));
+		Obj("StageSaveButton1", typeof(StageSaveButton1)).GetComponent<StageSaveButton1>().stageSave = stageSave;
+		Obj("StageSaveButton2", typeof(StageSaveButton2)).GetComponent<StageSaveButton2>().stageSave = stageSave;
+		Obj("StageSaveButton3", typeof(StageSaveButton3)).GetComponent<StageSaveButton3>().stageSave = stageSave;
+		Obj("StageSaveButtonNext", typeof(StageSaveButtonNext));
+		Obj("StageSaveButtonTitle", typeof(StageSaveButtonTitle));
+	}
+
+	static void TrackRecord()
+	{
+		Obj("TrackRecord", typeof(TrackRecordScript));
+		Obj("TrackRecordEnd", typeof(TrackRecordEnd));
+	}
+
+	static void PlayerRecord()
+	{
+		GameObject playerRecord = Obj("PlayerRecord", typeof(PlayerRecordScript), typeof(SavingLoadingScript));
+		Obj("PlayerRecordK", typeof(PlayerRecordK)).GetComponent<PlayerRecordK>().playerRecord = playerRecord;
+		Obj("PlayerRecordEnd", typeof(PlayerRecordEnd));
 	}
 }

@@ -17,7 +17,7 @@ public class Demo : MonoBehaviour
 	/// <summary>There is no sign-in service to check the PIN with, so the link cannot be made.</summary>
 	public void PINButton()
 	{
-		TwitterMessage = "Twitterと連携できませんでした";
+		TwitterMessage = "PIN " + GetComponent<TitleOption>().PINStr + " : Twitterと連携できませんでした";
 		TwitterMessage2 = "(Twitterの代わりの部品です)";
 	}
 }

@@ -31,7 +31,7 @@ namespace UnityEngine
 		static HashSet<string> previous = new HashSet<string>();
 		static readonly Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
 
-		/// <summary>What the last frame's OnGUI drew: ("label"|"button"|"texture"|"slider", text).</summary>
+		/// <summary>What the last frame's OnGUI drew: ("label"|"button"|"selected"|"texture"|"slider", text).</summary>
 		public static List<(string kind, string text)> Screen { get; private set; } = new List<(string, string)>();
 		/// <summary>Every clip played since the last Reset, by name.</summary>
 		public static readonly List<string> Sounds = new List<string>();
@@ -117,6 +117,7 @@ namespace UnityEngine
 			Each("OnGUI");
 			Screen = drawing;
 			FlushDestroys();
+			ApplyLoads();
 			click = null;
 			slides.Clear();
 			Input.inputString = "";
@@ -412,6 +413,7 @@ namespace UnityEngine
 			int chosen = selected;
 			for (int i = 0; i < texts.Length; i++)
 				if (Button(texts[i])) chosen = i;
+			if (chosen >= 0 && chosen < texts.Length) drawing.Add(("selected", texts[chosen]));
 			return chosen;
 		}
 		internal static float Slider(float value, float min, float max)

@@ -45,6 +45,10 @@ public abstract class GameTest : IDisposable
 		foreach (string c in commands) Assert.Null(Play.Run(c));
 	}
 
+	protected void Down(int n = 1) { for (int i = 0; i < n; i++) Do("axis Vertical -1", "axis Vertical 0"); }
+	protected void Up(int n = 1) { for (int i = 0; i < n; i++) Do("axis Vertical 1", "axis Vertical 0"); }
+	protected void Fire1() => Do("press Fire1");
+
 	protected string Scene => Application.loadedLevelName;
 	protected string ScreenText => Play.Screen();
 	protected bool Shows(string text) => Engine.Screen.Any(d => d.text.Contains(text));
