@@ -65,12 +65,14 @@ public static class Play
 
 	static string Path(Transform t) => t.parent == null ? t.gameObject.name : Path(t.parent) + "/" + t.gameObject.name;
 
-	/// <summary>The last frame's screen: each distinct label, button, slider and texture.</summary>
+	/// <summary>The last frame's screen: each distinct label, button, slider and texture, and the 3D texts.</summary>
 	public static string Screen()
 	{
 		StringBuilder sb = new StringBuilder();
 		foreach ((string kind, string text) in Engine.Screen.Distinct())
 			if (text.Trim() != "") sb.Append(kind).Append(": ").Append(text.Replace("\n", " ")).Append('\n');
+		foreach (GameObject g in Engine.ActiveObjects)
+			if (g.GetComponent<TextMesh>() is TextMesh t && t.text != "") sb.Append("text: ").Append(t.text).Append('\n');
 		return sb.ToString();
 	}
 }

@@ -18,6 +18,8 @@ public static partial class Scenes
 		Engine.Scenes["StageInitialize"] = () => Obj("StageInitialize", typeof(StageInitializeScript));
 		Engine.Scenes["TrackRecord"] = TrackRecord;
 		Engine.Scenes["PlayerRecord"] = PlayerRecord;
+		Engine.Scenes["Adventure"] = Adventure;
+		Engine.Scenes["Credit"] = Credit;
 	}
 
 	/// <summary>A root object with the given components.</summary>

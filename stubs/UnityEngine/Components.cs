@@ -96,7 +96,8 @@ namespace UnityEngine
 
 	public class AudioSource : Behaviour
 	{
-		public float volume = 1;
+		float vol = 1;
+		public float volume { get => vol; set => vol = Mathf.Clamp(value, 0f, 1f); }
 		public AudioClip clip;
 		public bool loop, mute;
 		public bool isPlaying;
