@@ -69,8 +69,14 @@ public static class Play
 	public static string Screen()
 	{
 		StringBuilder sb = new StringBuilder();
-		foreach ((string kind, string text) in Engine.Screen.Distinct())
-			if (text.Trim() != "") sb.Append(kind).Append(": ").Append(text.Replace("\n", " ")).Append('\n');
+		foreach (var drawn in Engine.Screen.GroupBy(d => d))
+		{
+			(string kind, string text) = drawn.Key;
+			if (text.Trim() == "") continue;
+			sb.Append(kind).Append(": ").Append(text.Replace("\n", " "));
+			if (kind == "texture" && drawn.Count() > 1) sb.Append(" x").Append(drawn.Count());
+			sb.Append('\n');
+		}
 		foreach (GameObject g in Engine.ActiveObjects)
 			if (g.GetComponent<TextMesh>() is TextMesh t && t.text != "") sb.Append("text: ").Append(t.text).Append('\n');
 		return sb.ToString();

@@ -20,6 +20,8 @@ public static partial class Scenes
 		Engine.Scenes["PlayerRecord"] = PlayerRecord;
 		Engine.Scenes["Adventure"] = Adventure;
 		Engine.Scenes["Credit"] = Credit;
+		for (int i = 1; i <= 50; i++) Engine.Scenes["Stage" + i.ToString("00")] = Stage;
+		Engine.Scenes["GameMenu"] = GameMenu;
 	}
 
 	/// <summary>A root object with the given components.</summary>

@@ -124,9 +124,8 @@ public class FrontTests : GameTest
 		Assert.True(Shows("    2回休み 規定クリア値まで1時間02分"));
 		Down(2);                                       // slot 1, then slot 3 (slot 2 is empty)
 		Fire1();
-		Assert.Equal("StageInitialize", Scene);
+		Assert.True(Passed("StageInitialize"));
 		Assert.Equal((2, 10, 60f), (GameData.Difficult, GameData.StageNo, GameData.GamePlayTimeTotal));
-		Do("wait 0.1");
 		Assert.Equal("Stage10", Scene);
 
 		Start("StageLoad");
@@ -142,7 +141,7 @@ public class FrontTests : GameTest
 		Do("tap StageLoadButton1");
 		Assert.Equal("StageLoad", Scene);
 		Do("tap StageLoadButton2");
-		Assert.Equal(("StageInitialize", 5), (Scene, GameData.StageNo));
+		Assert.Equal(("Stage05", 5), (Scene, GameData.StageNo));
 	}
 
 	[Fact]
@@ -162,7 +161,8 @@ public class FrontTests : GameTest
 		Assert.Equal(new[] { "6", "1", "3" }, SaveLines("Data2.dat")[..3]);
 		Up(2);
 		Fire1();
-		Assert.Equal(("StageInitialize", 7), (Scene, GameData.StageNo));
+		Assert.True(Passed("StageInitialize"));
+		Assert.Equal(("Stage07", 7), (Scene, GameData.StageNo));
 
 		Start("StageSave");
 		Down(4);
@@ -172,7 +172,7 @@ public class FrontTests : GameTest
 
 	[Theory]
 	[InlineData("StageSaveButton3", "StageSave")]
-	[InlineData("StageSaveButtonNext", "StageInitialize")]
+	[InlineData("StageSaveButtonNext", "Stage03")]
 	[InlineData("StageSaveButtonTitle", "Title")]
 	public void SaveScreenButtons(string button, string scene)
 	{
@@ -187,10 +187,10 @@ public class FrontTests : GameTest
 	public void StageLoadingResetsTheStageCountersAndLoadsItsScene()
 	{
 		GameData.StageNo = 7; GameData.StageDeadNum = 4; GameData.ClearTime = 33;
-		Start("StageInitialize");
+		Engine.Load("StageInitialize");
+		Engine.Frame();
 		Assert.Equal((0, 0f), (GameData.StageDeadNum, GameData.ClearTime));
 		Assert.True(Shows("少女読み込み中・・・"));
-		Do("wait 0.1");
 		Assert.Equal("Stage07", Scene);
 	}
 

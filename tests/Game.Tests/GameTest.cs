@@ -49,6 +49,8 @@ public abstract class GameTest : IDisposable
 	protected void Up(int n = 1) { for (int i = 0; i < n; i++) Do("axis Vertical 1", "axis Vertical 0"); }
 	protected void Fire1() => Do("press Fire1");
 
+	/// <summary>The scene was loaded on the way (StageInitialize loads the stage in the same frame).</summary>
+	protected bool Passed(string scene) => output.Contains("== scene " + scene + " ==");
 	protected string Scene => Application.loadedLevelName;
 	protected string ScreenText => Play.Screen();
 	protected bool Shows(string text) => Engine.Screen.Any(d => d.text.Contains(text));

@@ -120,7 +120,8 @@ public class StoryTests : GameTest
 		Assert.False(Shows("スキップは、ESCキー(Menuボタン)"));
 		Do("press Fire3");
 		Assert.Equal(1, GameData.StageNo);
-		Assert.Equal("StageInitialize", Scene);
+		Assert.True(Passed("StageInitialize"));
+		Assert.Equal("Stage01", Scene);
 	}
 
 	[Fact]
