@@ -32,11 +32,13 @@ public static partial class Scenes
 		return go;
 	}
 
-	/// <summary>A child object with the given components.</summary>
+	/// <summary>A child object with the given components, where its parent stands.</summary>
 	public static GameObject Child(GameObject parent, string name, params Type[] components)
 	{
 		GameObject go = Obj(name, components);
 		go.transform.parent = parent.transform;
+		go.transform.localPosition = Vector3.zero;
+		go.transform.localRotation = Quaternion.identity;
 		return go;
 	}
 

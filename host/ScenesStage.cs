@@ -36,7 +36,7 @@ public static partial class Scenes
 
 		GameObject player = Obj("Player", typeof(PlayerScript), typeof(ThirdPersonController), typeof(ThirdPersonCamera), typeof(testScript1));
 		player.tag = "Player";
-		Col<CharacterController>(player, 0.5f, false);
+		Col<CharacterController>(player, 0.8f, false).center = new Vector3(0, 1, 0);
 		Clips(player, "motion_Shot", "motion_Congratulate", "motion_Walk", "motion_Idle");
 		GameObject mesh = Child(player, "Mesh");
 		Child(mesh, "Body", typeof(Renderer)).renderer.sharedMaterials = new[] { new Material("Body"), new Material("Face") };
@@ -49,7 +49,11 @@ public static partial class Scenes
 		Col<Collider>(bullet, 0.2f, false);
 		PlayerScript ps = player.GetComponent<PlayerScript>();
 		ps.bulletPrefab = Engine.Prefab(bullet).transform;
-		ps.vanishEffect2 = Engine.Prefab(Obj("VanishEffect"));
+		GameObject vanish = Engine.Prefab(Obj("VanishEffect"));
+		ps.vanishEffect2 = vanish;
+		game.frandre = Frandre(vanish);
+		Hazards(vanish);
+		Enemies(vanish);
 
 		GameObject wall = At(Obj("Wall"), 5, 1.5f, 0);
 		wall.tag = "Wall";

@@ -235,9 +235,10 @@ namespace UnityEngine
 		public Vector3 eulerAngles { get => rotation.eulerAngles; set => rotation = Quaternion.Euler(value); }
 		public Vector3 forward => rotation * Vector3.forward;
 
-		/// <summary>A child by name, or a path "a/b" below this one.</summary>
+		/// <summary>A child by name, a path "a/b" below this one, or "/a" from the scene's roots.</summary>
 		public Transform Find(string path)
 		{
+			if (path.StartsWith("/")) return GameObject.Find(path)?.transform;
 			Transform t = this;
 			foreach (string part in path.Split('/'))
 			{

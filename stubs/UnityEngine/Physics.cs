@@ -18,9 +18,10 @@ namespace UnityEngine
 	public class Rigidbody : Component
 	{
 		public Vector3 velocity = Vector3.zero;
+		public float mass = 1;
 		public bool useGravity, isKinematic;
-		public void AddForce(float x, float y, float z) => velocity += new Vector3(x, y, z);
-		public void AddForce(Vector3 f) => velocity += f;
+		/// <summary>A force over one fixed step: the velocity grows by force / mass times the step.</summary>
+		public void AddForce(float x, float y, float z) => velocity += new Vector3(x, y, z) * (Time.fixedDeltaTime / mass);
 	}
 
 	public class Collision

@@ -2,21 +2,8 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-public class StageTests : GameTest
+public class StageTests : StageTest
 {
-	void StartStage(int stage, int difficult = 1)
-	{
-		GameData.StageNo = stage;
-		GameData.Difficult = difficult;
-		Start("StageInitialize");
-		Do("wait 0.1");
-		Assert.Equal("Stage" + stage.ToString("00"), Scene);
-	}
-
-	GameObject Named(string name) => Engine.ActiveObjects.FirstOrDefault(g => g.name == name);
-	GameObject Player => Named("Player");
-	PlayerScript PlayerScript => Player.GetComponent<PlayerScript>();
-
 	[Fact]
 	public void StageStartShowsItsNumberLifeAndTimer()
 	{
