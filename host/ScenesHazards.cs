@@ -121,7 +121,7 @@ public static partial class Scenes
 		// Kedama: patrols between two points.
 		GameObject kedama = At(Obj("EnemyKedamaSmall", typeof(EnemyKedamaSScript), typeof(NavMeshAgent)), 90, 0, 0);
 		kedama.tag = "Enemy";
-		Col<Collider>(kedama, 0.6f, false).center = new Vector3(0, 0.6f, 0);
+		Col<Collider>(kedama, 0.8f, false).center = new Vector3(0, 1, 0);
 		Child(kedama, "Face", typeof(Renderer));
 		EnemyKedamaSScript k = kedama.GetComponent<EnemyKedamaSScript>();
 		k.route = new[] { Marker("KedamaRoute1", 90, 6).transform, Marker("KedamaRoute2", 90, 0).transform };
