@@ -33,6 +33,9 @@ namespace UnityEngine
 
 		/// <summary>What the last frame's OnGUI drew: ("label"|"button"|"selected"|"texture"|"slider", text).</summary>
 		public static List<(string kind, string text)> Screen { get; private set; } = new List<(string, string)>();
+		/// <summary>The labels of the last frame with the colour each was drawn in.</summary>
+		public static List<(string text, Color color)> Labels { get; private set; } = new List<(string, Color)>();
+		static List<(string, Color)> labelling = new List<(string, Color)>();
 		/// <summary>Every clip played since the last Reset, by name.</summary>
 		public static readonly List<string> Sounds = new List<string>();
 
@@ -112,10 +115,12 @@ namespace UnityEngine
 			RunInvokes();
 			RunCoroutines();
 			drawing = new List<(string, string)>();
+			labelling = new List<(string, Color)>();
 			sliderCount = 0;
 			GUI.color = Color.white;
 			Each("OnGUI");
 			Screen = drawing;
+			Labels = labelling;
 			FlushDestroys();
 			ApplyLoads();
 			click = null;
@@ -400,7 +405,11 @@ namespace UnityEngine
 			Sounds.Add(clip.name);
 			Output("sound: " + clip.name);
 		}
-		internal static void Drawn(string kind, string text) => drawing.Add((kind, text));
+		internal static void Drawn(string kind, string text)
+		{
+			drawing.Add((kind, text));
+			if (kind == "label") labelling.Add((text, GUI.color));
+		}
 		internal static bool Button(string text)
 		{
 			drawing.Add(("button", text));

@@ -108,6 +108,7 @@ public class StageTests : StageTest
 		Assert.Equal("motion_Congratulate", Player.animation.playing);
 		Assert.True(Shows("くりあたいむ"));
 		Assert.True(Shows("記録更新！"));
+		Assert.Contains(Engine.Labels, l => l.text == "00分05秒" && l.color.g == 1 && l.color.r == 0);   // the new best in green
 		Assert.True(Shows("ゴールドメダル"));
 		Assert.Equal(1, GameData.GoldMedalPlus);
 		string[] lines = SaveLines("TimeAttackNormal04.dat");
