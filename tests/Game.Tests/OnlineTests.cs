@@ -26,6 +26,14 @@ public class OnlineTests : StageTest, IDisposable
 		Environment.SetEnvironmentVariable("RANKING_SERVER_URL", url);
 	}
 
+	/// <summary>The server, and this player stored as "ＭＥ" with the key "me".</summary>
+	void ServeAsMe()
+	{
+		Serve();
+		GameData.UniqueKey = "me"; GameData.Name = "ＭＥ";
+		SaveLoadScript.UniqueKeySave();
+	}
+
 	void IDisposable.Dispose()
 	{
 		server?.Stop();
@@ -61,9 +69,7 @@ public class OnlineTests : StageTest, IDisposable
 	[Fact]
 	public void APlatinumClearPostsItsTimeAndShowsItsRank()
 	{
-		Serve();
-		GameData.UniqueKey = "me"; GameData.Name = "ＭＥ";
-		SaveLoadScript.UniqueKeySave();
+		ServeAsMe();
 		Post("ＡＢ", "ab", 1, 1, 4);
 		StartStage(1);
 		Do("axis Vertical 1", "wait 5", "axis Vertical 0", "wait 6");
@@ -93,9 +99,7 @@ public class OnlineTests : StageTest, IDisposable
 	[Fact]
 	public void OnlineRankingListsEachStagesRankAndTheRowsAroundThePlayer()
 	{
-		Serve();
-		GameData.UniqueKey = "me"; GameData.Name = "ＭＥ";
-		SaveLoadScript.UniqueKeySave();
+		ServeAsMe();
 		Post("ＡＢ", "ab", 1, 2, 50);
 		Post("ＣＤ", "cd", 1, 2, 60);
 		Post("ＥＦ", "ef", 1, 2, 60);
@@ -125,9 +129,7 @@ public class OnlineTests : StageTest, IDisposable
 	[Fact]
 	public void ARankedStageIsReplayedInTimeAttackAndItsRankingComesBack()
 	{
-		Serve();
-		GameData.UniqueKey = "me"; GameData.Name = "ＭＥ";
-		SaveLoadScript.UniqueKeySave();
+		ServeAsMe();
 		GameData.AddTrackRecordFlg(0);
 		Post("ＡＢ", "ab", 1, 1, 20);
 		OpenOnlineRanking();
