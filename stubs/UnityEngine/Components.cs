@@ -50,7 +50,6 @@ namespace UnityEngine
 					instances = (sharedMaterials ?? new[] { sharedMaterial }).Select(m => new Material(m) { name = m.name + " (Instance)" }).ToArray();
 				return instances;
 			}
-			set => instances = value;
 		}
 		internal override Component Copy()
 		{
@@ -78,7 +77,6 @@ namespace UnityEngine
 
 		public AnimationState this[string name] => states.TryGetValue(name, out AnimationState s) ? s : null;
 		public void AddClip(AnimationClip c, string name) => states[name] = new AnimationState { name = name, clip = c };
-		public bool Play() => clip != null && Play(clip.name);
 		public bool Play(string name)
 		{
 			if (!states.ContainsKey(name)) return false;

@@ -122,7 +122,6 @@ namespace UnityEngine
 		public Animation animation => gameObject.animation;
 		public Rigidbody rigidbody => gameObject.rigidbody;
 		public Collider collider => gameObject.collider;
-		public Camera camera => gameObject.camera;
 		public T GetComponent<T>() where T : class => gameObject.GetComponent<T>();
 		public Component GetComponent(string type) => gameObject.GetComponent(type);
 		public void SendMessage(string method) => gameObject.SendMessage(method);
@@ -213,8 +212,6 @@ namespace UnityEngine
 		internal void SetParentLocal(Transform p) { parentT?.children.Remove(this); parentT = p; p?.children.Add(this); }
 
 		public Transform root => parentT == null ? this : parentT.root;
-		public int childCount => children.Count;
-		public Transform GetChild(int i) => children[i];
 		public Vector3 lossyScale => parentT == null ? localScale : Vector3.Scale(parentT.lossyScale, localScale);
 
 		public Vector3 position
@@ -232,8 +229,6 @@ namespace UnityEngine
 			get => parentT == null ? localRotation : parentT.rotation * localRotation;
 			set => localRotation = parentT == null ? value : Quaternion.Inverse(parentT.rotation) * value;
 		}
-		public Vector3 eulerAngles { get => rotation.eulerAngles; set => rotation = Quaternion.Euler(value); }
-		public Vector3 forward => rotation * Vector3.forward;
 
 		/// <summary>A child by name, a path "a/b" below this one, or "/a" from the scene's roots.</summary>
 		public Transform Find(string path)
@@ -254,11 +249,9 @@ namespace UnityEngine
 			Vector3 d = target - position;
 			if (d.sqrMagnitude > 1e-10f) rotation = Quaternion.LookRotation(d);
 		}
-		public void LookAt(Transform target) => LookAt(target.position);
 		public void Translate(Vector3 v) => Translate(v, Space.Self);
 		public void Translate(Vector3 v, Space space) => position += space == Space.World ? v : rotation * v;
 		public void Translate(float x, float y, float z) => Translate(new Vector3(x, y, z), Space.Self);
 		public void Translate(float x, float y, float z, Space space) => Translate(new Vector3(x, y, z), space);
-		public void Rotate(float x, float y, float z) => localRotation = localRotation * Quaternion.Euler(x, y, z);
 	}
 }

@@ -51,10 +51,8 @@ namespace UnityEngine
 		public static string inputString { get; internal set; } = "";
 
 		public static float GetAxisRaw(string axisName) => axes.TryGetValue(axisName, out float v) ? v : 0f;
-		public static float GetAxis(string axisName) => GetAxisRaw(axisName);
 		public static bool GetButton(string buttonName) => held.Contains(buttonName);
 		public static bool GetButtonDown(string buttonName) => down.Contains(buttonName);
-		public static bool GetKey(string name) => held.Contains(name);
 		public static bool GetKeyDown(string name) => down.Contains(name);
 		/// <summary>Every button and axis reads as released until it is pressed or set again.</summary>
 		public static void ResetInputAxes()
@@ -69,10 +67,10 @@ namespace UnityEngine
 	{
 		public static float time { get; internal set; }
 		public static float deltaTime { get; internal set; }
-		public static float fixedDeltaTime = 1f / 60f;
+		internal static float fixedDeltaTime = 1f / 60f;
 		public static float realtimeSinceStartup { get; internal set; }
 		public static float timeScale = 1f;
-		public static int frameCount { get; internal set; }
+		internal static int frameCount;
 	}
 
 	public static class Screen

@@ -7,12 +7,10 @@ namespace UnityEngine
 	{
 		public float x, y, z;
 		public Vector3(float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
-		public Vector3(float x, float y) : this(x, y, 0) { }
 		public static Vector3 zero => new Vector3(0, 0, 0);
 		public static Vector3 one => new Vector3(1, 1, 1);
 		public static Vector3 forward => new Vector3(0, 0, 1);
 		public static Vector3 up => new Vector3(0, 1, 0);
-		public static Vector3 right => new Vector3(1, 0, 0);
 		public float magnitude => (float)Math.Sqrt(x * x + y * y + z * z);
 		public float sqrMagnitude => x * x + y * y + z * z;
 		public Vector3 normalized { get { float m = magnitude; return m > 1e-5f ? this / m : zero; } }
@@ -150,8 +148,7 @@ namespace UnityEngine
 	public static class Mathf
 	{
 		public const float PI = (float)Math.PI;
-		public const float Deg2Rad = PI / 180f;
-		public const float Rad2Deg = 180f / PI;
+		internal const float Rad2Deg = 180f / PI;
 		public static float Abs(float f) => Math.Abs(f);
 		public static int Abs(int i) => Math.Abs(i);
 		public static float Sin(float f) => (float)Math.Sin(f);
@@ -173,6 +170,5 @@ namespace UnityEngine
 		public static int seed { get => seedValue; set { seedValue = value; rng = new System.Random(value); } }
 		/// <summary>An int between min (inclusive) and max (exclusive), as the engine's.</summary>
 		public static int Range(int min, int max) => max <= min ? min : rng.Next(min, max);
-		public static float Range(float min, float max) => min + (float)rng.NextDouble() * (max - min);
 	}
 }

@@ -19,7 +19,6 @@ namespace UnityEngine
 	{
 		public Vector3 velocity = Vector3.zero;
 		public float mass = 1;
-		public bool useGravity, isKinematic;
 		/// <summary>A force over one fixed step: the velocity grows by force / mass times the step.</summary>
 		public void AddForce(float x, float y, float z) => velocity += new Vector3(x, y, z) * (Time.fixedDeltaTime / mass);
 	}
@@ -27,13 +26,11 @@ namespace UnityEngine
 	public class Collision
 	{
 		public GameObject gameObject;
-		public Collider collider;
 	}
 
 	public class ControllerColliderHit
 	{
 		public GameObject gameObject;
-		public Collider collider;
 	}
 
 	public enum CollisionFlags { None = 0, Sides = 1 }
@@ -41,9 +38,6 @@ namespace UnityEngine
 	/// <summary>Moves its object; running into a solid collider stops the move and reports the hit.</summary>
 	public class CharacterController : Collider
 	{
-		public Vector3 velocity = Vector3.zero;
-		public bool isGrounded = true;
-
 		public CollisionFlags Move(Vector3 motion)
 		{
 			Vector3 from = transform.position;
@@ -55,12 +49,10 @@ namespace UnityEngine
 					&& Vector3.Distance(from + center, c.WorldCenter) > Vector3.Distance(WorldCenter, c.WorldCenter))
 				{
 					transform.position = from;
-					Engine.Send(gameObject, "OnControllerColliderHit", new ControllerColliderHit { gameObject = c.gameObject, collider = c });
-					velocity = Vector3.zero;
+					Engine.Send(gameObject, "OnControllerColliderHit", new ControllerColliderHit { gameObject = c.gameObject });
 					return CollisionFlags.Sides;
 				}
 			}
-			velocity = Time.deltaTime > 0 ? motion / Time.deltaTime : Vector3.zero;
 			return CollisionFlags.None;
 		}
 	}
@@ -68,9 +60,6 @@ namespace UnityEngine
 	public struct RaycastHit
 	{
 		public Collider collider;
-		public Vector3 point;
-		public float distance;
-		public Transform transform => collider.transform;
 	}
 
 	public static class Physics
@@ -87,7 +76,7 @@ namespace UnityEngine
 			foreach (GameObject g in Engine.Objects.Where(g => g.ActiveInScene).ToList())
 			{
 				Rigidbody rb = g.GetComponent<Rigidbody>();
-				if (rb != null && !rb.isKinematic) g.transform.position += rb.velocity * dt;
+				if (rb != null) g.transform.position += rb.velocity * dt;
 			}
 			List<Collider> all = All();
 			HashSet<(Collider, Collider)> now = new HashSet<(Collider, Collider)>();
@@ -104,8 +93,8 @@ namespace UnityEngine
 				if (trigger) { Both(a, b, touching.Contains((a, b)) ? "OnTriggerStay" : "OnTriggerEnter"); }
 				else if (!touching.Contains((a, b)))
 				{
-					Engine.Send(a.gameObject, "OnCollisionEnter", new Collision { gameObject = b.gameObject, collider = b });
-					Engine.Send(b.gameObject, "OnCollisionEnter", new Collision { gameObject = a.gameObject, collider = a });
+					Engine.Send(a.gameObject, "OnCollisionEnter", new Collision { gameObject = b.gameObject });
+					Engine.Send(b.gameObject, "OnCollisionEnter", new Collision { gameObject = a.gameObject });
 				}
 			}
 			foreach ((Collider a, Collider b) in touching.Where(p => !now.Contains(p)).ToList())
@@ -134,7 +123,7 @@ namespace UnityEngine
 				float miss2 = oc.sqrMagnitude - along * along;
 				if (along < 0 || miss2 > c.radius * c.radius) continue;
 				float t = along - (float)System.Math.Sqrt(c.radius * c.radius - miss2);
-				if (t <= distance && t < best) { best = t; hit = new RaycastHit { collider = c, point = origin + d * t, distance = t }; }
+				if (t <= distance && t < best) { best = t; hit = new RaycastHit { collider = c }; }
 			}
 			return hit.collider != null;
 		}
@@ -146,7 +135,7 @@ namespace UnityEngine
 		public float speed = 3.5f;
 		public float stoppingDistance;
 		public Vector3 velocity = Vector3.zero;
-		public Vector3 destination;
+		Vector3 destination;
 		bool hasPath;
 
 		public float remainingDistance => hasPath ? Vector3.Distance(Flat(transform.position), Flat(destination)) : 0f;

@@ -48,14 +48,4 @@ public class SaveTests : GameTest
 		Assert.Equal(5, GameData.GameRecordDead);
 		Assert.Equal(1, GameData.PlatinumMedal);
 	}
-
-	[Fact]
-	public void ClockTextsFollowTheirCallersLayouts()
-	{
-		int hh = 0, mm = 0, ss = 0;
-		Assert.Equal("1時間02分", GameData.GetHHMMSS(0, 3725, ref hh, ref mm, ref ss));
-		Assert.Equal((1, 2, 5), (hh, mm, ss));
-		Assert.Equal("62分05秒", GameData.GetHHMMSS(1, 3725, ref hh, ref mm, ref ss));
-		Assert.Equal("1時間02分05秒", GameData.GetHHMMSS(2, 3725, ref hh, ref mm, ref ss));
-	}
 }

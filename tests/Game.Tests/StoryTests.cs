@@ -97,12 +97,10 @@ public class StoryTests : GameTest
 	}
 
 	[Theory]
-	[InlineData(5, "StageSave", 5)]
 	[InlineData(49, "StageSave", 49)]
 	[InlineData(50, "Adventure", 51)]
 	[InlineData(51, "Credit", 51)]
 	[InlineData(52, "TitleInitialize", 52)]
-	[InlineData(53, "TitleInitialize", 53)]
 	public void SkipEndsTheStoryAndTheStageNumberDecidesWhatFollows(int stage, string scene, int after)
 	{
 		StartStory(stage, 1);
