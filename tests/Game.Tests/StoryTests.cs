@@ -55,6 +55,31 @@ public class StoryTests : GameTest
 	}
 
 	[Fact]
+	public void EffectsAndAnimationsPlayOnTheirActors()
+	{
+		StartStory(12, 2);
+		bool black = false, cleared = false, white = false;
+		for (int i = 0; i < 120 && Scene == "Adventure"; i++)
+		{
+			Do("wait 0.3");
+			if (Scene != "Adventure") break;
+			float alpha = Named("BlackPlate").renderer.material.color.a;
+			black |= alpha == 1;
+			cleared |= black && alpha == 0;
+			white |= Named("Whiteout").renderer.material.color.a > 0;
+			if (Shows("【どこか逃げ場はないの！？】")) Down(2);   // the third choice, on Hard
+			Fire1();
+		}
+		Assert.True(black && cleared && white);
+		NoErrors();
+
+		StartStory(0, 1);
+		PressUntil("あっ。", 80);
+		Assert.Equal("korobu", Named("ActorObjectChild2").animation.playing);
+		Assert.NotNull(Named("ActorObjectChild2").animation["korobu"]);
+	}
+
+	[Fact]
 	public void ChoicesJumpToTheirLabelAndAreRemembered()
 	{
 		StartStory(1, 1);
