@@ -33,12 +33,10 @@ namespace UnityEngine
 		public GameObject gameObject;
 	}
 
-	public enum CollisionFlags { None = 0, Sides = 1 }
-
 	/// <summary>Moves its object; running into a solid collider stops the move and reports the hit.</summary>
 	public class CharacterController : Collider
 	{
-		public CollisionFlags Move(Vector3 motion)
+		public void Move(Vector3 motion)
 		{
 			Vector3 from = transform.position;
 			transform.position = from + motion;
@@ -50,10 +48,9 @@ namespace UnityEngine
 				{
 					transform.position = from;
 					Engine.Send(gameObject, "OnControllerColliderHit", new ControllerColliderHit { gameObject = c.gameObject });
-					return CollisionFlags.Sides;
+					return;
 				}
 			}
-			return CollisionFlags.None;
 		}
 	}
 
