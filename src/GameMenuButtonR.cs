@@ -20,8 +20,9 @@ public class GameMenuButtonR : MonoBehaviour
 	}
 	
 	void OnClick(){
-		// Clearing ConfigFlg resumes play. This needs an object tagged GameSystem that has a
-		// GameScript.
+		// Clearing ConfigFlg and destroying the menu's root resumes play, as the keyboard resume
+		// does. This needs an object tagged GameSystem that has a GameScript.
 		gameScript.ConfigFlg=false;
+		Destroy (gameObject.transform.root.gameObject);
 	}
 }

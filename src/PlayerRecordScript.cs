@@ -389,7 +389,7 @@ public class PlayerRecordScript : MonoBehaviour
         }
 
         // A fresh Fire1 press only sets loadflg and ends the frame. The action runs on the next
-        // frame, after the "loading" label has been drawn once by OnGUI.
+        // frame, after the "loading" label has been drawn once by OnGUI, and clears it.
         if (!GameData.OldButtonFire1 && Input.GetButton("Fire1"))
         {
             loadflg = true;
@@ -476,6 +476,7 @@ public class PlayerRecordScript : MonoBehaviour
                     }
                 }
             }
+            loadflg = false;
         }
         GameData.OldButtonFire1 = Input.GetButton("Fire1");
     }

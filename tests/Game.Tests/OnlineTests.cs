@@ -127,6 +127,24 @@ public class OnlineTests : StageTest, IDisposable
 	}
 
 	[Fact]
+	public void ALockedReplayPressIsHandledOnce()
+	{
+		ServeAsMe();
+		Post("ＭＥ", "me", 1, 1, 30);
+		OpenOnlineRanking();
+		Fire1();                                               // stage 1
+		Do("wait 0.1");
+		int sounds = Engine.Sounds.Count;
+		Fire1();                                               // Normal not cleared: no replay
+		Do("wait 0.1");
+		Assert.Equal(sounds + 1, Engine.Sounds.Count);
+		Do("press Fire2", "press Fire2", "wait 0.1");
+		Up();
+		Do("wait 0.1");
+		Assert.Contains(("button", "S 1 R  1"), Engine.Screen); // still the Normal page
+	}
+
+	[Fact]
 	public void ARankedStageIsReplayedInTimeAttackAndItsRankingComesBack()
 	{
 		ServeAsMe();

@@ -191,11 +191,19 @@ public class StageTests : StageTest
 	}
 
 	[Fact]
-	public void MenuButtonsDoTheirPart()
+	public void MenuResumeTapClosesTheMenuAndPlayGoesOn()
 	{
 		StartStage(6);
 		Do("press Fire3", "tap GameMenuButtonR");
-		Assert.False(Named("GameSystem").GetComponent<GameScript>().ConfigFlg);
+		Assert.Null(Named("GameMenu"));
+		Do("axis Vertical 1", "wait 1", "axis Vertical 0");
+		Assert.True(Player.transform.position.z > 1);
+	}
+
+	[Fact]
+	public void MenuButtonsDoTheirPart()
+	{
+		StartStage(6);
 		Do("press Fire3", "tap GameMenuButtonRE");
 		Assert.Equal(("Stage06", 1f), (Scene, Time.timeScale));
 		Do("press Fire3", "tap GameMenuButtonT");
