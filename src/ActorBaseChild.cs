@@ -145,7 +145,7 @@ public class ActorBaseChild : MonoBehaviour {
 			}
 			Vector3 localAngle = transform.rotation.eulerAngles;
 			Vector3 toAngle = toRot.eulerAngles;
-			if (localAngle.y == toAngle.y){
+			if (localAngle.y == toAngle.y || rate * 4.0f >= 1.0f){
 				transform.rotation = toRot;
 				commandFlg[i] = false;
 				// F8̏ꍇMH

@@ -567,7 +567,6 @@ public class AdvScript : MonoBehaviour {
 			blackToCleanFlg = true;
 			timeBase = Time.time;
 			bkAlpha = 1;
-			scriptNo++;
 		}
 	}
 	void GraySet(string commandText){
@@ -1258,6 +1257,7 @@ public class AdvScript : MonoBehaviour {
 			if( GameData.StageNo > 0 && GameData.StageNo < 50){
 				if(GameData.LimitStage == 50){
 					Application.LoadLevel("StageSave");
+					return;
 				}
 				else{
 					//プレイヤーの現在セーブ地点からプレイステージを超えたらアドベンチャーメッセージを表示

@@ -112,8 +112,8 @@ public class Script04 : MonoBehaviour
 		script.ScLabel ("4-1");
 		script.ScFaceChange (0, "sanny_smile", true);
 		script.ScMessageDisplay ("サニー", "sanny_smile", "じゃあ食べちゃいましょ！　食器も一緒に頂いて来てるみたいだし！");
-		script.ScFaceChange (1, "luna_smile", true);
-		script.ScMessageDisplay ("スター", "luna_smile", "ふふふ、良い仕事したでしょ");
+		script.ScFaceChange (2, "star_smile", true);
+		script.ScMessageDisplay ("スター", "star_smile", "ふふふ、良い仕事したでしょ");
 		script.ScFaceChange (1, "luna_smile", true);
 		script.ScMessageDisplay ("ルナ", "luna_smile", "では、いただきまーす！");
 

@@ -155,7 +155,7 @@ public class Script11 : MonoBehaviour
         script.ScSe("tm2_footstep000");
         script.ScMove(3, 180, 1.5f, 3.0f, true);
         script.ScMessageDisplay("咲夜", "sakuya_normal", "騒がしいと思って見に来たら、屋敷の中で暴れ回っているという妖精さん達でしたか");
-        script.ScMessageDisplay("三妖精", "sakuya_normal", "あっ･･････");
+        script.ScMessageDisplay("三妖精", "", "あっ･･････");
         script.ScMessageDisplay("咲夜", "sakuya_normal", "ちょうどいいので捕まえておきましょうかね");
         script.ScMessageDisplay("三妖精", "", "ちに、にげ･･････っ");
 

@@ -190,7 +190,7 @@ public class Script14 : MonoBehaviour
 		script.ScMessageDisplay("小悪魔", "koakuma_normal", "･･････はい");
 		script.ScMessageDisplay("パチュリー", "patchouli_normal", "･･････殺れ");
 		script.ScMessageDisplay("小悪魔", "koakuma_normal", "はい！");
-		script.ScMessageDisplay("三妖精", "koakuma_normal", "う、うわあああ！");
+		script.ScMessageDisplay("三妖精", "", "う、うわあああ！");
 		script.ScMove(0, 180, 4f, 7f, false);
 		script.ScMove(1, 180, 4f, 7f, false);
 		script.ScMove(2, 180, 4f, 7f, false);

@@ -264,9 +264,7 @@ public class Script16 : MonoBehaviour {
 		script.ScMessageDisplay("スター", "star_normal", "前のステージで普通の土下座に価値はないとか言ってたのが嘘のようだわ！");
 		script.ScMessageDisplay("サニー", "sanny_normal", "私達の･･････負けです！");
 		script.ScMessageDisplay("紅美鈴", "meirin_normal", "今後も精進しなさいよ");
-		// This face key differs from the others. Whether a portrait named "l" exists depends on
-		// AdvScript's registered faces.
-		script.ScMessageDisplay("三妖精", "l", "はいっ！");
+		script.ScMessageDisplay("三妖精", "", "はいっ！");
 		script.ScMessageDisplay("咲夜", "sakuya_normal", "･･････私、帰ってもいいかしら？");
 		script.ScCurtainClose("slow");
 		script.ScEnd();

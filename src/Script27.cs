@@ -124,7 +124,7 @@ public class Script27 : MonoBehaviour
         script.ScMove(1,180,2.0f,0.2f,false);
         script.ScMove(2,0,2.0f,0.2f,true);
 
-        script.ScMessageDisplay("スター","luna_normal","そういえば");
+        script.ScMessageDisplay("スター","star_normal","そういえば");
         script.ScMessageDisplay("サニー","sanny_normal","？");
         script.ScMessageDisplay("スター","star_normal","前にも似たようなことをしたような･･････");
 

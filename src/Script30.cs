@@ -244,10 +244,9 @@ public class Script30 : MonoBehaviour
 		script.ScMove (3, 180, 1.5f, 0.5f, true);
 		
 		script.ScMessageDisplay ("サニー", "sanny_normal2", "やばい、メイドが本気で怒ってる");
-		// Luna and Star speak with their normal faces while slots 1 and 2 still show the normal2
-		// faces set above.
-		script.ScMessageDisplay ("ルナ", "luna_normal", "そっと逃げましょう");
-		script.ScMessageDisplay ("スター", "star_normal", "ルナ。音消してね");
+		// Luna and Star speak with the normal2 faces that slots 1 and 2 still show.
+		script.ScMessageDisplay ("ルナ", "luna_normal2", "そっと逃げましょう");
+		script.ScMessageDisplay ("スター", "star_normal2", "ルナ。音消してね");
 		
 		// Fairies leave in direction 90 together; Sakuya then moves separately, waiting for each
 		// group to finish.

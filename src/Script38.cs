@@ -156,7 +156,7 @@ public class Script38 : MonoBehaviour
 		script.ScSe("tm2_fadeout000");
 		script.ScMove( 4, 0, 2.0f, 1.5f, true ); //slot，targetPosX,localRotateY,speed，scriptNoneFlg
 
-		script.ScMessageDisplay("小悪魔","sakuya_normal","あー！　妖精さん発見です！");
+		script.ScMessageDisplay("小悪魔","koakuma_normal","あー！　妖精さん発見です！");
 
 		script.ScMessageDisplay("スター","star_normal","敵が増えたわ！");
 		script.ScMessageDisplay("サニー","sanny_normal","こ、これでも食らえ！");
@@ -164,7 +164,7 @@ public class Script38 : MonoBehaviour
 		script.ScSe("ata_a12");
 		script.ScMessageDisplay("ルナ","luna_normal","あ、投げた");
 
-		script.ScMessageDisplay("小悪魔","sakuya_normal","え？");
+		script.ScMessageDisplay("小悪魔","koakuma_normal","え？");
 		script.ScSe("tm2_hit002");
 
 		script.ScFaceChange( 4, "koakuma_naki", true);

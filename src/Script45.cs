@@ -90,7 +90,7 @@ public class Script45 : MonoBehaviour {
 		script.ScPosition(5, 4.5f, 1.5f);
 
 		script.ScSe("tm2_fadeout000");
-		script.ScMove(4, 180, 3.5f, 3f, true);
+		script.ScMove(4, 180, 3.5f, 3f, false);
 		script.ScMove(5, 180, 3.5f, 3f, true);
 		
 		script.ScMessageDisplay("紅美鈴", "meirin_normal", "は、はい！");

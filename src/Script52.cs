@@ -36,9 +36,7 @@ script.ScMessageDisplay("レミリア", "remilia_normal", "そんなあなたに
 script.ScMessageDisplay("レミリア", "remilia_normal", "Hardモードではいままでの選択肢を２択から３択に増やしといてあげたわよ");
 script.ScMessageDisplay("レミリア", "remilia_normal", "これでちょっとは紅魔館の裏事情がわかるかもしれないわ");
 script.ScMessageDisplay("レミリア", "remilia_normal", "それとれこーどのオンラインタイムアタックからステージを選べるようになったわよ");
-// The speaker name and the portrait key name different characters here; the line shows with the
-// remilia_normal portrait.
-script.ScMessageDisplay("スター", "remilia_normal", "せいぜい頑張ることね！");
+script.ScMessageDisplay("レミリア", "remilia_normal", "せいぜい頑張ることね！");
 script.ScCurtainClose("slow");
 
 script.ScEnd();

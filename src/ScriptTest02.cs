@@ -86,7 +86,7 @@ public class ScriptTest02 : MonoBehaviour {
 		script.ScMessageDisplay("ルナ", "lunaNML", "門番さんが寝てる隙に入り込みました");
 		script.ScMessageDisplay("スター", "starNML", "ザルな警備よね");
 		script.ScMessageDisplay("小悪魔", "koakumaNML", "なるほどー。どおりで妙に焦った様子の美鈴さんを見かけたわけです");
-		script.ScMessageDisplay("小悪魔", "koakumaNML", "そういうこと、良くわかった？");
+		script.ScMessageDisplay("サニー", "sannyNML", "そういうこと、良くわかった？");
 		script.ScMessageDisplay("小悪魔", "koakumaNML", "わかりました！　侵入者にはきっついお仕置きしろとパチュリー様に言われているので、がっつりいかせてもらいます！");
 		
 		// Slot 2 leaves at speed 7 over a distance of 8, which takes it off screen before the next

@@ -68,6 +68,12 @@ public class StoryTests : GameTest
 			cleared |= black && alpha == 0;
 			white |= Named("Whiteout").renderer.material.color.a > 0;
 			if (Shows("【どこか逃げ場はないの！？】")) Down(2);   // the third choice, on Hard
+			if (Shows("暗くてよく見えないわ"))
+			{
+				Fire1();
+				Do("wait 3");                                 // the fade from black ends, and the next line waits
+				Assert.True(Shows("はいはい、私に任せなさい！　えい！"));
+			}
 			Fire1();
 		}
 		Assert.True(black && cleared && white);
