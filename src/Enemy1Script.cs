@@ -230,7 +230,7 @@ public class Enemy1Script : MonoBehaviour {
 		// damage/10 seconds, e.g. 0.5 s for a dagger.
 		if(damageFlg){
 			float level = (float)damage/10;
-			StartCoroutine(Time3(level));
+			StartCoroutine("Time3", level);
 		}
 	}
 	void Progress() {
@@ -248,8 +248,9 @@ public class Enemy1Script : MonoBehaviour {
 					no += turn;
 				}
 			}
-			else if(no == 0){
+			else if(no <= 0){
 				turn = 1;
+				no = 0;
 			}
 		}
 	}
@@ -573,9 +574,10 @@ public class Enemy1Script : MonoBehaviour {
 		}
 		yield return new WaitForSeconds(time);//time秒待つ
 		
-		// Restoring uses originalColor for face materials too, which was left at default.
 		for(int i = 0;i<body.renderer.materials.Length;i++){
-			mat[i].color = originalColor[i];
+			if(mat[i].name != "FaceMaid (Instance)"){
+				mat[i].color = originalColor[i];
+			}
 		}
 		for(int i = 0;i<hair.renderer.materials.Length;i++){
 			matHair[i].color = originalColorHair[i];

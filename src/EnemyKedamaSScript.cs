@@ -176,7 +176,7 @@ public class EnemyKedamaSScript : MonoBehaviour {
 		// 0.3 s.
 		if(damageFlg){
 			float time = damage / 10.0f;
-			StartCoroutine(Time1(time));
+			StartCoroutine("Time1", time);
 		}
 	}
 	
@@ -200,8 +200,9 @@ public class EnemyKedamaSScript : MonoBehaviour {
 					no = no + turn;
 				}
 			} else {
-				if(no == 0){
+				if(no <= 0){
 					turn = 1;
+					no = 0;
 				}
 			}
 		}
@@ -341,6 +342,7 @@ public class EnemyKedamaSScript : MonoBehaviour {
 		if(shotStatus == 0){
 			navagent.SetDestination(player.transform.position);
 			shotStatus = 1;
+			return;
 		}
 		
 		// The charge aims at where the player stood when it began and ends on arrival there.
@@ -374,8 +376,7 @@ public class EnemyKedamaSScript : MonoBehaviour {
 		for(int i = 0; i < face.renderer.materials.Length; i++){
 			mat[i].color = originalColor[i];
 		}
-		// StopCoroutine by name does not stop this instance, which was started by reference; the
-		// method simply ends after this line.
+		// The flashes were started by name, so this also stops the ones started on later frames.
 		StopCoroutine("Time1");
 		damageFlg = false;
 	}

@@ -154,7 +154,7 @@ public class FrandreScript : MonoBehaviour {
 
 		for (var i = 0; i < len1; i++) {
 			// The face material keeps its texture colour, so its entry in originalColor stays
-			// default and it is skipped again on restore.
+			// default and the flash skips it.
 			if(originalMaterial[i].name != "FranFace (Instance)"){
 				originalColor[i] = originalMaterial[i].color;
 			}
@@ -236,7 +236,7 @@ public class FrandreScript : MonoBehaviour {
 		
 		if(damageFlg){
 			float time = damage / 10.0f;
-			StartCoroutine(Time1(time));
+			StartCoroutine("Time1", time);
 		}
 		
 		// This check runs every frame once true, so Time4 is started repeatedly until the first
@@ -395,7 +395,7 @@ public class FrandreScript : MonoBehaviour {
 		}
 		
 		//当たり判定
-		if(navagent.remainingDistance != 0
+		else if(navagent.remainingDistance != 0
 		&& navagent.remainingDistance <= 0.1f){
 			ChangeAttack();
 		}
@@ -492,7 +492,9 @@ public class FrandreScript : MonoBehaviour {
 		
 		float level = Mathf.Abs(Mathf.Sin(Time.time * 20));
 		for(int i = 0; i < body.renderer.materials.Length; i++){
-			mat[i].color = originalColor[i] * level;
+			if(mat[i].name != "FranFace (Instance)"){
+				mat[i].color = originalColor[i] * level;
+			}
 		}
 		for(int i = 0; i < hair.renderer.materials.Length; i++){
 			matHair[i].color = originalColorHair[i] * level;
@@ -505,9 +507,7 @@ public class FrandreScript : MonoBehaviour {
 		}
 		yield return new WaitForSeconds(time);
 		for(int i = 0; i < body.renderer.materials.Length; i++){
-			// This name differs from the one skipped when colours were saved, so the face material
-			// is reset to its default entry here.
-			if(mat[i].name != "Face (Instance)"){
+			if(mat[i].name != "FranFace (Instance)"){
 				mat[i].color = originalColor[i];
 			}
 		}

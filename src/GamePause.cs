@@ -114,7 +114,7 @@ public class GamePause : MonoBehaviour
 				{
 					print("There was an error posting the high score: " + www.error);
 					WindowTitel = "There was an error posting the high score";
-					onlineState = 0;
+					onlineState = 3;
 				}else {
 					//戻り値のチェック
 					print(www.text);

@@ -433,8 +433,8 @@ public class GameScript : MonoBehaviour {
 			GUI.skin = guiSkin20;
 			if(GameData.StageDeadNum > 0) {
 				int disp = GameData.StageDeadNum;
-				// Any count of 9999 or more is shown as 999.
-				if(disp >= 9999) {
+				// Any count above 999 is shown as 999.
+				if(disp > 999) {
 					disp = 999;
 				}
 				GUI.color = Color.black;

@@ -252,7 +252,7 @@ public class PlayerScript : MonoBehaviour {
 		if(damageFlg==true){
 			// The flash lasts damage/10 seconds; for example, 5 damage gives 0.5 s.
 			float time=(float)damage/10;
-			StartCoroutine(Time1(time));
+			StartCoroutine("Time1", time);
 		}
 	}
 
@@ -368,7 +368,9 @@ public class PlayerScript : MonoBehaviour {
 		float level = Mathf.Abs(Mathf.Sin(Time.time * 20));
 		
 		for(int i=0;i<body.renderer.materials.Length;i++){
-			mat[i].color = originalColor[i]*level;
+			if(mat[i].name!="Face (Instance)"){
+				mat[i].color = originalColor[i]*level;
+			}
 		}
 		
 

@@ -121,9 +121,10 @@ public class SurveillanceCameraScript : MonoBehaviour
             }
             else
             {
-                if (no == 0)
+                if (no <= 0)
                 {
                     turn = 1;
+                    no = 0;
                 }
             }
         }

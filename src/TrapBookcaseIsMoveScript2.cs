@@ -16,7 +16,6 @@ public class TrapBookcaseIsMoveScript2 : MonoBehaviour {
 	// Update is called once per frame
 	void Update(){
 		if(startFlg){
-            gameObject.collider.enabled=true;
             StartCoroutine(Time1(waitTime));
 			// The flag is cleared at once, so only one wait starts per trigger.
 			startFlg=false;

@@ -19,6 +19,14 @@ public class EnemyTests : StageTest
 		Assert.True(Fairy.transform.position.z < 46f);      // on to the second point
 		Assert.False(Chasing);
 		Assert.True(Shows("5"));                            // the warning counter is untouched
+
+		StartStage(1);
+		Enemy1Script maid = Fairy.GetComponent<Enemy1Script>();
+		maid.ai = new[] { maid.ai[0] };                     // one point, walked back and forth
+		maid.startFlg = false;
+		Do("wait 6");
+		Assert.Equal(46f, Fairy.transform.position.z, 1);
+		NoErrors();
 	}
 
 	[Fact]
@@ -57,6 +65,7 @@ public class EnemyTests : StageTest
 		Assert.Contains("SE/pichu2", Engine.Sounds);
 		Assert.False(Shows("4"));                            // no warnings before stage 15
 		Assert.DoesNotContain(("texture", "graphics/FG_Frandre"), Engine.Screen);
+		Assert.Equal(1f, Fairy.transform.Find("Mesh/Body").renderer.materials[1].color.a);   // the flash left the face alone
 	}
 
 	[Fact]

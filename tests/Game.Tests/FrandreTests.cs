@@ -35,6 +35,7 @@ public class FrandreTests : StageTest
 
 		frandre.SendMessage("ApplyEnemyDamege", 100);
 		Do("wait 0.2");
+		Assert.Equal(1f, frandre.transform.Find("Mesh/Body").renderer.materials[1].color.a);  // the flash left the face alone
 		Assert.True(GameData.GetTrackRecordFlg(2));
 		Do("wait 3.5");
 		Assert.Empty(Frandres);

@@ -53,10 +53,17 @@ public class TrapTests : StageTest
 	public void BookcaseFallsOnWhoeverEntersAndCostsThree()
 	{
 		StartStage(1);
-		WalkFrom(-4, 23, 0.3f);
-		Do("wait 1");
+		Player.transform.position = new Vector3(-4, 0, 23);
+		Do("axis Vertical 1");
+		for (int i = 0; i < 60 && !PlayerScript.DamageFlg; i++) Engine.Frame();
+		Do("axis Vertical 0", "wait 0.35");                 // its 0.3 s flash is over
 		Assert.Equal(7, PlayerScript.HitPoint);
 		Assert.Equal("BookcaseAnimation", Named("Bookcase").animation.playing);
+		Assert.False(PlayerScript.DamageFlg);
+		Assert.Equal(1f, Player.transform.Find("Mesh/Body").renderer.materials[1].color.a);   // the face is left alone
+		PlayerScript.PlayerApplyDamage(1);
+		Do("wait 0.1");
+		Assert.True(PlayerScript.DamageFlg);                // a hit right after gets its own flash
 	}
 
 	[Fact]
