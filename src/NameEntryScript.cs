@@ -47,7 +47,7 @@ public class NameEntryScript : MonoBehaviour {
 		"ア","イ","ウ","エ","オ","カ","キ",
 		"ク","ケ","コ","サ","シ","ス","セ",
 		"ソ","タ","チ","ツ","テ","ト","ナ",
-		"ニ","ヌ","ネ","ノ","ハ","ひ","フ",
+		"ニ","ヌ","ネ","ノ","ハ","ヒ","フ",
 		"ヘ","ホ","マ","ミ","ム","メ","モ",
 		"ヤ"," ","ユ"," ","ヨ","ラ","リ",
 		"ル","レ","ロ","ワ","　","ヲ","",
@@ -189,7 +189,9 @@ public class NameEntryScript : MonoBehaviour {
 			oldVertical = Input.GetAxisRaw("Vertical")*GameData.VerticalInvert;
 			// kind keeps the drawn set while selected2 moves onto delete or confirm (3 or 4),
 			// which leave x and xRect unchanged.
-			kind = selected2;
+			if(selected2 < 3){
+				kind = selected2;
+			}
 			switch(selected2){
 			case 0:
 				xRect = 50;
@@ -259,20 +261,19 @@ public class NameEntryScript : MonoBehaviour {
 		switch(kind){
 		case 0:
 			total = texts.Length;
-			// Integer division drops a partial last row from the height; 37 / 13 gives 2 rows
-			// though the cells need 3.
-			column = total / x;
+			// A partial last row counts as a row; 37 cells in rows of 13 take 3 rows.
+			column = (total + x - 1) / x;
 			// The grid can also change selected by mouse click, overriding keyboard moves.
 			selected = GUI.SelectionGrid(new Rect(xRect,200,size*x,size*column),selected,texts,x);
 			break;
 		case 1:
 			total = texts1.Length;
-			column = total / x;
+			column = (total + x - 1) / x;
 			selected = GUI.SelectionGrid(new Rect(xRect,200,size*x,size*column),selected,texts1,x);
 			break;
 		case 2:
 			total = texts2.Length;
-			column = total / x;
+			column = (total + x - 1) / x;
 			selected = GUI.SelectionGrid(new Rect(xRect,200,size*x,size*column),selected,texts2,x);
 			break;
 		}

@@ -195,6 +195,7 @@ public class PlayerRecordScript : MonoBehaviour
             // Set ahead of the fetch so the stage ranking view and the replay check are already
             // enabled while GetScore runs.
             hiscoreStatus = 3;
+            onlineDifficult = GameData.Difficult;
             if (GameData.Difficult == 1)
             {
                 page = 3;

@@ -73,9 +73,9 @@ public class SavingLoadingScript : MonoBehaviour {
 			GUI.color = Color.black;
 			// A black copy drawn one pixel down and right, before the white text, gives the
 			// caption a shadow.
-			GUI.Label(new Rect(Screen.width - 250+1, 711, 500, 100), str);
+			GUI.Label(new Rect(1024 - 250+1, 711, 500, 100), str);
 			GUI.color = Color.white;
-			GUI.Label(new Rect(Screen.width - 250, 710, 500, 100), str);
+			GUI.Label(new Rect(1024 - 250, 710, 500, 100), str);
 
 		}//	if((nowLoading2 == true)||(nowSaving2 == true))
 	 }//	void OnGUI()

@@ -102,7 +102,7 @@ public class StageSaveScript : MonoBehaviour
         oldInput = Input.GetAxisRaw("Vertical") * GameData.VerticalInvert;
 
 
-        if (Input.GetButton("Fire1"))
+        if (Input.GetButtonDown("Fire1"))
         {
             // Clears the axes so the press is not read again on the next frames.
             Input.ResetInputAxes();

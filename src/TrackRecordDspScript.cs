@@ -58,8 +58,12 @@ public class TrackRecordDspScript : MonoBehaviour
 		this.tweetScript.PostTweet(txt);
 
 		GameData.AddTrackRecordPool(no);
-		// State 1 makes Update start the display timer on the next frame.
-		GameData.TrackRecordDspState = 1;
+		// State 1 makes Update start the display timer on the next frame. While a banner shows
+		// (2), its timer moves on to this one when it ends.
+		if(GameData.TrackRecordDspState != 2)
+		{
+			GameData.TrackRecordDspState = 1;
+		}
 
 		// 起動音の再生
 		AudioSource.PlayClipAtPoint(this.seClip, transform.position, GameData.SeVolume);
@@ -132,7 +136,7 @@ public class TrackRecordDspScript : MonoBehaviour
 				GUILayout.EndArea();
 				
 				// 吹き出し1
-				GUILayout.BeginArea(new Rect(0.0f, 340.0f, Screen.width, 40.0f));
+				GUILayout.BeginArea(new Rect(0.0f, 340.0f, 1024.0f, 40.0f));
 				GUILayout.FlexibleSpace();
 				GUILayout.BeginHorizontal();
 				GUILayout.FlexibleSpace();
@@ -148,7 +152,7 @@ public class TrackRecordDspScript : MonoBehaviour
 				GUILayout.EndArea();
 				
 				// 吹き出し2
-				GUILayout.BeginArea(new Rect(0.0f, 380.0f, Screen.width, 40.0f));
+				GUILayout.BeginArea(new Rect(0.0f, 380.0f, 1024.0f, 40.0f));
 				GUILayout.FlexibleSpace();
 				GUILayout.BeginHorizontal();
 				GUILayout.FlexibleSpace();

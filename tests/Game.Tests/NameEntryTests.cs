@@ -23,8 +23,15 @@ public class NameEntryTests : GameTest
 		Fire1();                      // あ
 		Assert.True(Shows("ＡＢＯあ"));
 		Do("press Fire2");
-		Down(2);                      // 削除
+		Down();                       // カタカナ
+		Fire1();
+		Do("click ヒ");               // the cell after ハ
+		Fire1();
+		Assert.True(Shows("ＡＢＯあヒ"));
+		Do("press Fire2");
+		Down();                       // 削除
 		Assert.Contains(("selected", "削除"), UnityEngine.Engine.Screen);
+		Fire1();
 		Fire1();
 		Assert.True(Shows("ＡＢＯ"));
 		Assert.False(Shows("ＡＢＯあ"));

@@ -34,6 +34,17 @@ public class OnlineTests : StageTest, IDisposable
 		SaveLoadScript.UniqueKeySave();
 	}
 
+	/// <summary>A server on the same address that answers every request with an empty body.</summary>
+	void ServeEmpty()
+	{
+		Serve();
+		server.Stop();
+		HttpListener empty = server = new HttpListener();
+		empty.Prefixes.Add(url);
+		empty.Start();
+		System.Threading.Tasks.Task.Run(() => { try { while (true) empty.GetContext().Response.Close(); } catch (HttpListenerException) { } });
+	}
+
 	void IDisposable.Dispose()
 	{
 		server?.Stop();
@@ -85,13 +96,20 @@ public class OnlineTests : StageTest, IDisposable
 		Assert.True(Shows("記録更新！"));                       // no earlier online time of its own
 		Fire1();
 		Assert.Equal("Adventure", Scene);
+
+		server.Stop();
+		ServeEmpty();                                           // an answer with nothing in it
+		StartStage(1);
+		Do("axis Vertical 1", "wait 5", "axis Vertical 0", "wait 7");
+		Fire1();
+		Assert.Equal("Adventure", Scene);
 	}
 
-	void OpenOnlineRanking()
+	void OpenOnlineRanking(int difficult = 1)
 	{
 		Start("PlayerRecord");
 		Up();
-		Fire1(); Fire1(); Fire1();                             // pages 1, 2, then 3: online Normal
+		for (int i = 0; i < 2 + difficult; i++) Fire1();       // pages 1, 2, then 3: online Normal (4: Hard)
 		Up();                                                  // into the stage grid
 		Do("wait 0.1");
 	}
@@ -144,13 +162,15 @@ public class OnlineTests : StageTest, IDisposable
 		Assert.Contains(("button", "S 1 R  1"), Engine.Screen); // still the Normal page
 	}
 
-	[Fact]
-	public void ARankedStageIsReplayedInTimeAttackAndItsRankingComesBack()
+	[Theory]
+	[InlineData(1)]
+	[InlineData(2)]
+	public void ARankedStageIsReplayedInTimeAttackAndItsRankingComesBack(int difficult)
 	{
 		ServeAsMe();
-		GameData.AddTrackRecordFlg(0);
-		Post("ＡＢ", "ab", 1, 1, 20);
-		OpenOnlineRanking();
+		GameData.AddTrackRecordFlg(difficult - 1);            // that difficulty cleared
+		Post("ＡＢ", "ab", difficult, 1, 20);
+		OpenOnlineRanking(difficult);
 		Fire1();                                               // stage 1
 		Do("wait 0.1");
 		Assert.True(Shows("Zｷｰ(Shot)でステージをプレイ"));

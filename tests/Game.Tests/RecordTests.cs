@@ -63,15 +63,17 @@ public class RecordTests : GameTest
 		Start("Stage03");
 		TrackRecordDspScript banner = Engine.ActiveObjects.First(g => g.name == "GameSystem").GetComponent<TrackRecordDspScript>();
 		banner.SetRecordFlgDsp(4);
-		banner.SetRecordFlgDsp(5);
+		Do("wait 1");
+		banner.SetRecordFlgDsp(5);                       // while the first banner shows
 		Assert.Equal(2, output.FindAll(l => l.StartsWith("log: tweet: 【実績解除】")).Count);
-		Do("wait 0.1");
 		Assert.True(Shows("実績解除！"));
 		Assert.True(Shows(GameData.GetTrackRecord1(4)));
-		Do("wait 4");
+		Do("wait 3.1");
 		Assert.True(Shows(GameData.GetTrackRecord1(5)));
 		Assert.False(Shows(GameData.GetTrackRecord1(4)));
-		Do("wait 4");
+		Do("wait 3");
+		Assert.True(Shows(GameData.GetTrackRecord1(5)));   // its own four seconds
+		Do("wait 1");
 		Assert.False(Shows("実績解除！"));
 		Assert.Equal(new[] { "true" }, SaveLines("TrackRecord05.dat"));
 	}
