@@ -237,10 +237,9 @@ public class TitleOption : MonoBehaviour {
 
 		oldInputVertical = Input.GetAxisRaw("Vertical") * GameData.VerticalInvert;
 
-		if(Input.GetButton("Fire1"))
+		if(Input.GetButtonDown("Fire1"))
 		{
-			// Fire1 is level-checked, so axes are reset to stop a held button from repeating the
-			// action every frame.
+			// Only a fresh press acts; the axes are reset as well.
 			Input.ResetInputAxes();
 			switch(selectIndex)
 			{
