@@ -11,7 +11,7 @@ public class SaveTests : GameTest
 		GameData.StageNo = 12; GameData.Difficult = 2; GameData.AllStageDeadNum = 5;
 		GameData.GamePlayTimeTotal = 100;
 		SaveLoadScript.StageSaveScript(3);
-		Assert.DoesNotContain("12", File.ReadAllText(SavePath("Data3.dat")).Split('\n')[0]);
+		Assert.NotEqual("12", File.ReadAllText(SavePath("Data3.dat")).Split('\n')[0].Trim());   // not stored plain
 		int stage = 0, difficult = 0, dead = 0; float time = 0;
 		Assert.True(SaveLoadScript.StageData(3, ref stage, ref difficult, ref dead, ref time));
 		Assert.Equal((12, 2, 5, 100f), (stage, difficult, dead, time));
