@@ -290,10 +290,9 @@ public class PlayerRecordScript : MonoBehaviour
         {
             #region key
 
-            // Grid geometry: a is columns per row and c is the cell count. That gives 10 rows of
-            // 5, matching the SelectionGrid's 5 columns and 50 labels.
-            int a = 5;
-            int c = 50;
+            // 10 rows of 5, matching the SelectionGrid's 5 columns and 50 labels.
+            int columns = 5;
+            int cellCount = 50;
 
             if (oldHorizontal != Input.GetAxisRaw("Horizontal") * GameData.HorizontalInvert)
             {
@@ -301,10 +300,10 @@ public class PlayerRecordScript : MonoBehaviour
                 {
                     // Right moves only inside the row. For example, from cell 9 (column 4) nothing
                     // happens, and from 7 it goes to 8.
-                    var rem = selectOnlineIndex % a;
-                    if (rem < (a - 1))
+                    var rem = selectOnlineIndex % columns;
+                    if (rem < (columns - 1))
                     {
-                        if (selectOnlineIndex < c - 1)
+                        if (selectOnlineIndex < cellCount - 1)
                         {
                             AudioSource.PlayClipAtPoint(seClipSelect, transform.position, GameData.SeVolume);
                             selectOnlineIndex++;
@@ -319,7 +318,7 @@ public class PlayerRecordScript : MonoBehaviour
                 {
                     // Left stops at column 0, so cells 5, 10, ... don't wrap to the end of the row
                     // above.
-                    if (selectOnlineIndex % a != 0)
+                    if (selectOnlineIndex % columns != 0)
                     {
                         AudioSource.PlayClipAtPoint(seClipSelect, transform.position, GameData.SeVolume);
                         selectOnlineIndex--;
@@ -334,10 +333,10 @@ public class PlayerRecordScript : MonoBehaviour
                 {
                     // Up and down step a whole row of 5. They are blocked at the top row (index
                     // below 5) and at the bottom row (index 45 or above).
-                    if ((selectOnlineIndex - a) >= 0)
+                    if ((selectOnlineIndex - columns) >= 0)
                     {
                         AudioSource.PlayClipAtPoint(seClipSelect, transform.position, GameData.SeVolume);
-                        selectOnlineIndex -= a;
+                        selectOnlineIndex -= columns;
                     }
                 }
             }
@@ -346,10 +345,10 @@ public class PlayerRecordScript : MonoBehaviour
             {
                 if (Input.GetAxisRaw("Vertical") * GameData.VerticalInvert == -1)
                 {
-                    if ((selectOnlineIndex + a) < c)
+                    if ((selectOnlineIndex + columns) < cellCount)
                     {
                         AudioSource.PlayClipAtPoint(seClipSelect, transform.position, GameData.SeVolume);
-                        selectOnlineIndex += a;
+                        selectOnlineIndex += columns;
                     }
                 }
             }
@@ -606,10 +605,10 @@ public class PlayerRecordScript : MonoBehaviour
                             // Scores arrive as text from the server. A non-numeric entry makes
                             // int.Parse throw and stops the drawing of the remaining rows.
                             int value = int.Parse(dataScoreArray[iIndex].ToString());
-                            string hoge = GameData.GetHHMMSS(1, value, ref hh, ref mm, ref ss);
+                            string scoreTime = GameData.GetHHMMSS(1, value, ref hh, ref mm, ref ss);
                             string userDispName = dataNameArray[iIndex].ToString();
                             GUI.Label(new Rect(150, 50 + 50 + 28 * iIndex, 600, 100), userDispName);
-                            GUI.Label(new Rect(500, 50 + 50 + 28 * iIndex, 600, 50), hoge);
+                            GUI.Label(new Rect(500, 50 + 50 + 28 * iIndex, 600, 50), scoreTime);
                             var rank = (string)dataRank[iIndex.ToString()];
                             GUI.Label(new Rect(10, 50 + 50 + 28 * iIndex, 600, 50), rank.PadLeft(6));
 
@@ -684,7 +683,7 @@ public class PlayerRecordScript : MonoBehaviour
                     ss = 0;
 
 
-                    string aaa = GameData.GetHHMMSS(1, scoreNo[i], ref hh, ref mm, ref ss);
+                    string timeText = GameData.GetHHMMSS(1, scoreNo[i], ref hh, ref mm, ref ss);
                     //記録があるとき
                     if (scoreNo[i] < 3600)
                     {
@@ -720,12 +719,12 @@ public class PlayerRecordScript : MonoBehaviour
                         GUI.color = Color.black;
 
                         GUI.Label(new Rect(19 + x, 151 + y * 40, 500, 800), (i + 1).ToString("00"));
-                        GUI.Label(new Rect(81 + x, 151 + y * 40, 500, 800), aaa);
+                        GUI.Label(new Rect(81 + x, 151 + y * 40, 500, 800), timeText);
                         GUI.color = Color.blue;
 
                         GUI.Label(new Rect(18 + x, 150 + y * 40, 500, 800), (i + 1).ToString("00"));
                         GUI.color = Color.white;
-                        GUI.Label(new Rect(80 + x, 150 + y * 40, 500, 800), aaa);
+                        GUI.Label(new Rect(80 + x, 150 + y * 40, 500, 800), timeText);
 
                     }
 
@@ -739,16 +738,16 @@ public class PlayerRecordScript : MonoBehaviour
             //全ての合計プレイ時間を表示
             if (scoreTotalAll != 0)
             {
-                int bbb = 0;
-                int ccc = 0;
-                int ddd = 0;
-                string eee = GameData.GetHHMMSS(2, scoreTotalAll, ref bbb, ref ccc, ref ddd);
+                int totalHh = 0;
+                int totalMm = 0;
+                int totalSs = 0;
+                string totalTimeText = GameData.GetHHMMSS(2, scoreTotalAll, ref totalHh, ref totalMm, ref totalSs);
                 GUI.color = Color.black;
                 GUI.Label(new Rect(0 + 640, 550, 500, 800), "ごうけい");
-                GUI.Label(new Rect(0 + 770, 550, 500, 800), eee);
+                GUI.Label(new Rect(0 + 770, 550, 500, 800), totalTimeText);
                 GUI.color = Color.white;
                 GUI.Label(new Rect(0 + 640, 550 + 1, 500, 800), "ごうけい");
-                GUI.Label(new Rect(0 + 770, 550 + 1, 500, 800), eee);
+                GUI.Label(new Rect(0 + 770, 550 + 1, 500, 800), totalTimeText);
             }
         }
         #endregion
@@ -758,58 +757,58 @@ public class PlayerRecordScript : MonoBehaviour
         {
             // Saved play time plus seconds since startup, rounded to whole seconds. For example,
             // 1234.6 becomes "1235" and then 1235.
-            float fD = GameData.GameRecordTime + Time.time;
-            int iD = int.Parse(fD.ToString("0"));
+            float playTime = GameData.GameRecordTime + Time.time;
+            int playSeconds = int.Parse(playTime.ToString("0"));
             //プレイ時間
             var fJikan = 0;
             var fFun = 0;
             var fByou = 0;
-            var strTime = GameData.GetHHMMSS(2, iD, ref fJikan, ref fFun, ref fByou);
+            var strTime = GameData.GetHHMMSS(2, playSeconds, ref fJikan, ref fFun, ref fByou);
 
             //レコード
-            var i = string.Format("{0,5}", GameData.GameRecordDead + GameData.GameRecordDeadPlus);
-            var a = string.Format("{0,5}", GameData.GameMaidFairyNum + GameData.GameMaidFairyNumPlus);
-            var b = string.Format("{0,5}", GameData.GameKedamaNum + GameData.GameKedamaNumPlus);
-            var c = string.Format("{0,5}", GameData.GameBigKedamaNum + GameData.GameBigKedamaNumPlus);
-            var d = string.Format("{0,5}", GameData.GameFrandreNum + GameData.GameFrandreNumPlus);
+            var deadText = string.Format("{0,5}", GameData.GameRecordDead + GameData.GameRecordDeadPlus);
+            var maidFairyText = string.Format("{0,5}", GameData.GameMaidFairyNum + GameData.GameMaidFairyNumPlus);
+            var kedamaText = string.Format("{0,5}", GameData.GameKedamaNum + GameData.GameKedamaNumPlus);
+            var bigKedamaText = string.Format("{0,5}", GameData.GameBigKedamaNum + GameData.GameBigKedamaNumPlus);
+            var frandreText = string.Format("{0,5}", GameData.GameFrandreNum + GameData.GameFrandreNumPlus);
 
             //メダルのマーク表示
             GUI.DrawTexture(new Rect(0 + 350 + 350, 100 + 50, 128, 128), platinumMedalTex);
 
             //プレイヤーがなったメダル
             int platinumMedal = GameData.PlatinumMedal + GameData.PlatinumMedalPlus;
-            var hhh = string.Format("{0,3}", platinumMedal);
+            var platinumText = string.Format("{0,3}", platinumMedal);
             GUI.color = Color.black;
-            GUI.Label(new Rect(0 + 350 + 350 + 1, 150 + 50 + 51, 100, 100), hhh);
+            GUI.Label(new Rect(0 + 350 + 350 + 1, 150 + 50 + 51, 100, 100), platinumText);
             GUI.color = Color.white;
-            GUI.Label(new Rect(0 + 350 + 350, 150 + 50 + 50, 100, 100), hhh);
+            GUI.Label(new Rect(0 + 350 + 350, 150 + 50 + 50, 100, 100), platinumText);
             //メダルのマーク表示
             GUI.DrawTexture(new Rect(0 + 350 + 350, 180 + 50 + 100, 128, 128), goldMedalTex);
             //プレイヤーがなったメダル
             int goldMedal = GameData.GoldMedal + GameData.GoldMedalPlus;
-            var ggg = string.Format("{0,3}", goldMedal);
+            var goldText = string.Format("{0,3}", goldMedal);
             GUI.color = Color.black;
-            GUI.Label(new Rect(0 + 350 + 350 + 1, 230 + 50 + 101, 100, 100), ggg);
+            GUI.Label(new Rect(0 + 350 + 350 + 1, 230 + 50 + 101, 100, 100), goldText);
             GUI.color = Color.white;
-            GUI.Label(new Rect(0 + 350 + 350, 230 + 50 + 100, 100, 100), ggg);
+            GUI.Label(new Rect(0 + 350 + 350, 230 + 50 + 100, 100, 100), goldText);
             //メダルのマーク表示
             GUI.DrawTexture(new Rect(0 + 350 + 350, 250 + 50 + 150, 128, 128), silverMedalTex);
             //プレイヤーがなったメダル
             int silverMedal = GameData.SilverMedal + GameData.SilverMedalPlus;
-            var fff = string.Format("{0,3}", silverMedal);
+            var silverText = string.Format("{0,3}", silverMedal);
             GUI.color = Color.black;
-            GUI.Label(new Rect(0 + 350 + 350 + 1, 280 + 50 + 151, 100, 100), fff);
+            GUI.Label(new Rect(0 + 350 + 350 + 1, 280 + 50 + 151, 100, 100), silverText);
             GUI.color = Color.white;
-            GUI.Label(new Rect(0 + 350 + 350, 280 + 50 + 150, 100, 100), fff);
+            GUI.Label(new Rect(0 + 350 + 350, 280 + 50 + 150, 100, 100), silverText);
             //メダルのマーク表示
             GUI.DrawTexture(new Rect(0 + 350 + 350, 300 + 50 + 200, 128, 128), bronzeMedalTex);
             //プレイヤーがなったメダル
             int bronzeMedal = GameData.BronzeMedal + GameData.BronzeMedalPlus;
-            var eee = string.Format("{0,3}", bronzeMedal);
+            var bronzeText = string.Format("{0,3}", bronzeMedal);
             GUI.color = Color.black;
-            GUI.Label(new Rect(0 + 350 + 350, 330 + 50 + 200 + 1, 100, 100), eee);
+            GUI.Label(new Rect(0 + 350 + 350, 330 + 50 + 200 + 1, 100, 100), bronzeText);
             GUI.color = Color.white;
-            GUI.Label(new Rect(0 + 350 + 350 + 1, 330 + 50 + 200 + 1, 100, 100), eee);
+            GUI.Label(new Rect(0 + 350 + 350 + 1, 330 + 50 + 200 + 1, 100, 100), bronzeText);
             // iIndex 1 draws the black shadow offset by one, then iIndex 0 draws the white text on
             // top.
             for (int iIndex = 1; iIndex >= 0; iIndex--)
@@ -825,22 +824,22 @@ public class PlayerRecordScript : MonoBehaviour
                     GUI.Label(new Rect(0 + 350 + iIndex, 160 + 50 + iIndex, 500, 800), strTime);
 
                     GUI.Label(new Rect(0 + 350 + iIndex, 200 + 50 + iIndex, 500, 800), "たおされたかず");
-                    GUI.Label(new Rect(0 + 350 + iIndex, 240 + 50 + iIndex, 500, 800), "" + i + "回休み");
+                    GUI.Label(new Rect(0 + 350 + iIndex, 240 + 50 + iIndex, 500, 800), "" + deadText + "回休み");
 
                     GUI.Label(new Rect(0 + 350 + iIndex, 280 + 50 + iIndex, 500, 800), "たおしたかず");
-                    GUI.Label(new Rect(0 + 350 + iIndex, 320 + 50 + iIndex, 500, 800), "メイド妖精   " + a);
+                    GUI.Label(new Rect(0 + 350 + iIndex, 320 + 50 + iIndex, 500, 800), "メイド妖精   " + maidFairyText);
                     // Rows for these enemy kinds appear only once at least one has been defeated.
                     if (GameData.GameKedamaNum + GameData.GameKedamaNumPlus > 0)
                     {
-                        GUI.Label(new Rect(0 + 350 + iIndex, 360 + 50 + iIndex, 500, 800), "毛玉         " + b);
+                        GUI.Label(new Rect(0 + 350 + iIndex, 360 + 50 + iIndex, 500, 800), "毛玉         " + kedamaText);
                     }
                     if (GameData.GameBigKedamaNum + GameData.GameBigKedamaNumPlus > 0)
                     {
-                        GUI.Label(new Rect(0 + 350 + iIndex, 400 + 50 + iIndex, 500, 800), "巨大毛玉     " + c);
+                        GUI.Label(new Rect(0 + 350 + iIndex, 400 + 50 + iIndex, 500, 800), "巨大毛玉     " + bigKedamaText);
                     }
                     if (GameData.GameFrandreNum + GameData.GameFrandreNumPlus > 0)
                     {
-                        GUI.Label(new Rect(0 + 350 + iIndex, 440 + 50 + iIndex, 500, 800), "フランドール " + d);
+                        GUI.Label(new Rect(0 + 350 + iIndex, 440 + 50 + iIndex, 500, 800), "フランドール " + frandreText);
                     }
                 }
             }
