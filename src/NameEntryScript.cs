@@ -11,7 +11,7 @@ public class NameEntryScript : MonoBehaviour {
 	/// Grid width in cells; 13 for the letter set and 10 for the kana sets, reset whenever the menu
 	/// selection changes.
 	/// </summary>
-	int x = 13;
+	int columns = 13;
 	/// <summary>
 	/// Refreshed from the active array length in OnGUI, so Update bounds-checks against the set
 	/// drawn last frame.
@@ -20,7 +20,7 @@ public class NameEntryScript : MonoBehaviour {
 	int size = 60;
 	float oldHorizontal;
 	float oldVertical;
-	string[] texts = {
+	string[] alphanumerics = {
 		"Ａ","Ｂ","Ｃ","Ｄ","Ｅ","Ｆ","Ｇ",
 		"Ｈ","Ｉ","Ｊ","Ｋ","Ｌ","Ｍ","Ｎ",
 		"Ｏ","Ｐ","Ｑ","Ｒ","Ｓ","Ｔ","Ｕ",
@@ -28,7 +28,7 @@ public class NameEntryScript : MonoBehaviour {
 		"２","３","４","５","６","７","８",
 		"９","　"
 	};
-	string[] texts1 = {
+	string[] hiragana = {
 		"あ","い","う","え","お","か","き",
 		"く","け","こ","さ","し","す","せ",
 		"そ","た","ち","つ","て","と","な",
@@ -43,7 +43,7 @@ public class NameEntryScript : MonoBehaviour {
 		"ゅ","  ","ょ","ぁ","ぃ","ぅ","ぇ",
 		"ぉ","ー","～","" 
 	};
-	string[] texts2 = {
+	string[] katakana = {
 		"ア","イ","ウ","エ","オ","カ","キ",
 		"ク","ケ","コ","サ","シ","ス","セ",
 		"ソ","タ","チ","ツ","テ","ト","ナ",
@@ -58,15 +58,15 @@ public class NameEntryScript : MonoBehaviour {
 		"ュ","  ","ョ","ァ","ィ","ゥ","ェ",
 		"ォ","ー",""
 	};
-	string[] texts4 = {"英数字","ひらがな","カタカナ","削除","決定"};
+	string[] menuItems = {"英数字","ひらがな","カタカナ","削除","決定"};
 	string name = "";
 	/// <summary>
 	/// Starts in menu mode with nothing highlighted.
 	/// </summary>
 	int mode = 1;
 	int kind;
-	int selected2 = -1;
-	int selected2Old = -1;
+	int menuSelected = -1;
+	int menuSelectedOld = -1;
 	Texture2D title_background;
 	Texture2D blackFullScreen;
 	int xRect;
@@ -113,34 +113,34 @@ public class NameEntryScript : MonoBehaviour {
 		case 0:
 			// ** left axis move right **
 			if(oldHorizontal != Input.GetAxisRaw("Horizontal")*GameData.HorizontalInvert && Input.GetAxisRaw("Horizontal")*GameData.HorizontalInvert == 1 &&selected<total-1 ){
-				// Column within the row; with x = 13, cell 25 is column 12, so moving right stops
+				// Column within the row; with 13 columns, cell 25 is column 12, so moving right stops
 				// at the row end instead of wrapping.
-				int xx = selected%x;
-				if(xx<x-1){
+				int column = selected%columns;
+				if(column<columns-1){
 					AudioSource.PlayClipAtPoint(seClipSelect, transform.position, GameData.SeVolume);
 					selected++;	
 				}
 			}
 			// ** left axis move left **
 			if(oldHorizontal != Input.GetAxisRaw("Horizontal")*GameData.HorizontalInvert && Input.GetAxisRaw("Horizontal")*GameData.HorizontalInvert == -1 ){
-				int xx = selected%x;
-				if(xx!=0){
+				int column = selected%columns;
+				if(column!=0){
 					AudioSource.PlayClipAtPoint(seClipSelect, transform.position, GameData.SeVolume);
 					selected--;
 				}
 			}
 			oldHorizontal = Input.GetAxisRaw("Horizontal")*GameData.HorizontalInvert;
 			
-			// Moving up needs a cell x places back, so the top row stays put.
-			if(oldVertical != Input.GetAxisRaw("Vertical")*GameData.VerticalInvert && Input.GetAxisRaw("Vertical")*GameData.VerticalInvert == 1 && selected-x>=0 ){
+			// Moving up needs a cell one row back, so the top row stays put.
+			if(oldVertical != Input.GetAxisRaw("Vertical")*GameData.VerticalInvert && Input.GetAxisRaw("Vertical")*GameData.VerticalInvert == 1 && selected-columns>=0 ){
 				AudioSource.PlayClipAtPoint(seClipSelect, transform.position, GameData.SeVolume);
-				selected = selected-x;
+				selected = selected-columns;
 			}
 			// Moving down needs the target index to exist; in the last, partial row of a set this
 			// blocks down from cells above empty slots.
-			if(oldVertical != Input.GetAxisRaw("Vertical")*GameData.VerticalInvert && Input.GetAxisRaw("Vertical")*GameData.VerticalInvert == -1 && selected+x < total ){
+			if(oldVertical != Input.GetAxisRaw("Vertical")*GameData.VerticalInvert && Input.GetAxisRaw("Vertical")*GameData.VerticalInvert == -1 && selected+columns < total ){
 				AudioSource.PlayClipAtPoint(seClipSelect, transform.position, GameData.SeVolume);
-				selected = selected+x;
+				selected = selected+columns;
 			}
 			
 			oldVertical = Input.GetAxisRaw("Vertical")*GameData.VerticalInvert;
@@ -150,17 +150,17 @@ public class NameEntryScript : MonoBehaviour {
 				// name.
 				if(name.Length<8){
 					AudioSource.PlayClipAtPoint(seClip, transform.position, GameData.SeVolume);
-					// Uses the set confirmed from the menu, since selected2 is cleared to -1 on
+					// Uses the set confirmed from the menu, since menuSelected is cleared to -1 on
 					// entering the grid.
-					switch(selected2Old){
+					switch(menuSelectedOld){
 					case 0:
-						name += texts[selected];
+						name += alphanumerics[selected];
 						break;
 					case 1:
-						name += texts1[selected];
+						name += hiragana[selected];
 						break;
 					case 2:
-						name += texts2[selected];
+						name += katakana[selected];
 						break;
 					}
 				}
@@ -171,55 +171,55 @@ public class NameEntryScript : MonoBehaviour {
 				AudioSource.PlayClipAtPoint(seClip, transform.position, GameData.SeVolume);
 				mode = 1;
 				selected = -1;
-				selected2 = selected2Old;
+				menuSelected = menuSelectedOld;
 				
 			}
 			GameData.OldButtonFire2 = Input.GetButton("Fire2");
 		break;
 		case 1:
-			if(oldVertical != Input.GetAxisRaw("Vertical")*GameData.VerticalInvert && Input.GetAxisRaw("Vertical")*GameData.VerticalInvert == 1 && selected2>0 ){ // **** 項目選択
+			if(oldVertical != Input.GetAxisRaw("Vertical")*GameData.VerticalInvert && Input.GetAxisRaw("Vertical")*GameData.VerticalInvert == 1 && menuSelected>0 ){ // **** 項目選択
 				AudioSource.PlayClipAtPoint(seClipSelect, transform.position, GameData.SeVolume);
-				selected2--;
+				menuSelected--;
 			}
-			if(oldVertical != Input.GetAxisRaw("Vertical")*GameData.VerticalInvert && Input.GetAxisRaw("Vertical")*GameData.VerticalInvert == -1 && selected2<4 ){
+			if(oldVertical != Input.GetAxisRaw("Vertical")*GameData.VerticalInvert && Input.GetAxisRaw("Vertical")*GameData.VerticalInvert == -1 && menuSelected<4 ){
 				AudioSource.PlayClipAtPoint(seClipSelect, transform.position, GameData.SeVolume);
-				selected2++;
+				menuSelected++;
 			}
 			
 			oldVertical = Input.GetAxisRaw("Vertical")*GameData.VerticalInvert;
-			// kind keeps the drawn set while selected2 moves onto delete or confirm (3 or 4),
-			// which leave x and xRect unchanged.
-			if(selected2 < 3){
-				kind = selected2;
+			// kind keeps the drawn set while menuSelected moves onto delete or confirm (3 or 4),
+			// which leave columns and xRect unchanged.
+			if(menuSelected < 3){
+				kind = menuSelected;
 			}
-			switch(selected2){
+			switch(menuSelected){
 			case 0:
 				xRect = 50;
-				x = 13;
+				columns = 13;
 				break;
 			case 1:
 				xRect = 150;
-				x = 10;
+				columns = 10;
 				break;
 			case 2:
 				xRect = 150;
-				x = 10;
+				columns = 10;
 				break;
 			}
 			if(!GameData.OldButtonFire1 && Input.GetButton("Fire1")) { // 項目実行
 				AudioSource.PlayClipAtPoint(seClip, transform.position, GameData.SeVolume);
-				if(selected2<3){
+				if(menuSelected<3){
 					mode = 0;
 					selected = 0;
-					selected2Old = selected2;
-					selected2 = -1;
+					menuSelectedOld = menuSelected;
+					menuSelected = -1;
 				} else {
 					// Delete drops the last character and does nothing on an empty name.
-					int le = name.Length;
-					if(selected2 == 3 && le > 0){ // *** remove
-						name = name.Remove(le-1,1);
+					int length = name.Length;
+					if(menuSelected == 3 && length > 0){ // *** remove
+						name = name.Remove(length-1,1);
 					}
-					if(selected2 == 4){ // *** save and back title
+					if(menuSelected == 4){ // *** save and back title
 						AudioSource.PlayClipAtPoint(seClip, transform.position, GameData.SeVolume);
 						// Reloads the stored data before overwriting only the name, so the other
 						// saved values are written back unchanged.
@@ -257,27 +257,27 @@ public class NameEntryScript : MonoBehaviour {
 		GUI.Label(new Rect(430,40,650,150),"なまえ入力");
 		GUI.Label(new Rect(380,100,650,150),"＿＿＿＿＿＿＿＿");
 		GUI.Label(new Rect(380,100,650,150),name);
-		int column = 0;
+		int rows = 0;
 		switch(kind){
 		case 0:
-			total = texts.Length;
+			total = alphanumerics.Length;
 			// A partial last row counts as a row; 37 cells in rows of 13 take 3 rows.
-			column = (total + x - 1) / x;
+			rows = (total + columns - 1) / columns;
 			// The grid can also change selected by mouse click, overriding keyboard moves.
-			selected = GUI.SelectionGrid(new Rect(xRect,200,size*x,size*column),selected,texts,x);
+			selected = GUI.SelectionGrid(new Rect(xRect,200,size*columns,size*rows),selected,alphanumerics,columns);
 			break;
 		case 1:
-			total = texts1.Length;
-			column = (total + x - 1) / x;
-			selected = GUI.SelectionGrid(new Rect(xRect,200,size*x,size*column),selected,texts1,x);
+			total = hiragana.Length;
+			rows = (total + columns - 1) / columns;
+			selected = GUI.SelectionGrid(new Rect(xRect,200,size*columns,size*rows),selected,hiragana,columns);
 			break;
 		case 2:
-			total = texts2.Length;
-			column = (total + x - 1) / x;
-			selected = GUI.SelectionGrid(new Rect(xRect,200,size*x,size*column),selected,texts2,x);
+			total = katakana.Length;
+			rows = (total + columns - 1) / columns;
+			selected = GUI.SelectionGrid(new Rect(xRect,200,size*columns,size*rows),selected,katakana,columns);
 			break;
 		}
-			selected2 = GUI.SelectionGrid(new Rect(850,200,150,200),selected2,texts4,1);
+			menuSelected = GUI.SelectionGrid(new Rect(850,200,150,200),menuSelected,menuItems,1);
 		
 		switch(mode){
 		case 0:
