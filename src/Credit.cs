@@ -33,7 +33,7 @@ public class Credit : MonoBehaviour {
 	private bool IsRuning = true;
 	private bool IsRuning2 = true;
 	private bool InstantiateImage = false;
-	private float a;   
+	private float fadeAlpha;   
 	private string[] _text; 
 	private string[] _textTmp;
 	private float waitTime;
@@ -53,9 +53,9 @@ public class Credit : MonoBehaviour {
 		SaveLoadScript.TrackRecordLoad();
 		SaveLoadScript.OptionLoad();
 
-		string pusUnder = "Zalneno_logo_1";
-		pusUnder = "Graphics/" + pusUnder;
-		texLogo = Resources.Load(pusUnder, typeof(Texture2D)) as Texture2D;
+		string logoName = "Zalneno_logo_1";
+		logoName = "Graphics/" + logoName;
+		texLogo = Resources.Load(logoName, typeof(Texture2D)) as Texture2D;
 
 		// The Inspector value of MusicVolume is replaced by the player's saved BGM volume.
 		MusicVolume = GameData.BgmVolume;
@@ -125,8 +125,8 @@ public class Credit : MonoBehaviour {
 					fadeoutGameObject.renderer.enabled = true;
 					// The overlay alpha and the music volume fall at the same rate; with
 					// fadeoutSpeed 0.3 and full volume 1.0 the fade takes about 3.3 seconds.
-					a += fadeoutSpeed*Time.deltaTime;
-					fadeoutGameObject.renderer.material.color = new Color(0.0f, 0.0f, 0.0f, a);
+					fadeAlpha += fadeoutSpeed*Time.deltaTime;
+					fadeoutGameObject.renderer.material.color = new Color(0.0f, 0.0f, 0.0f, fadeAlpha);
 					if(MusicVolume > 0.0f)
 						MusicVolume -= fadeoutSpeed*Time.deltaTime;
 					else MusicVolume = 0.0f;

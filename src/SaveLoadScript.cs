@@ -482,11 +482,11 @@ public class SaveLoadScript : MonoBehaviour
 		}
 		
 		// カメラの座標を再設定
-		GameObject ga = GameObject.FindGameObjectWithTag("Player");
+		GameObject player = GameObject.FindGameObjectWithTag("Player");
 		// With no Player in the scene, the invert settings stay only in GameData.
-		if( ga != null )
+		if( player != null )
 		{
-			tpc = ga.GetComponent<ThirdPersonController>();
+			tpc = player.GetComponent<ThirdPersonController>();
 			tpc.horizontalInvert = GameData.HorizontalInvert;
 			tpc.verticalInvert = GameData.VerticalInvert;
 		}

@@ -213,12 +213,12 @@ public class StageLoadScript : MonoBehaviour
 					
 					// Rounds the total play time to whole units before formatting; for example
 					// 3725.6 becomes 3726.
-					int hour = int.Parse(gamePlayTimeTotal[i].ToString("0"));
+					int playSeconds = int.Parse(gamePlayTimeTotal[i].ToString("0"));
 					
-					int hourCpy = 0;
-					int minCpy = 0;
-					int secCpy = 0;
-					string minStr = GameData.GetHHMMSS(0, hour, ref hourCpy, ref minCpy, ref secCpy);
+					int hour = 0;
+					int minute = 0;
+					int second = 0;
+					string minStr = GameData.GetHHMMSS(0, playSeconds, ref hour, ref minute, ref second);
 
 					// Pads the count to five characters so slots line up.
 					string allStageDeadNumStr = string.Format("{0,5}", allStageDeadNum[i]);					

@@ -219,9 +219,9 @@ public class StageSaveScript : MonoBehaviour
                 GUI.Label(new Rect(150, 210 + i * 170, 400, 36), "ステージ " + stageNo[i].ToString("00") + "までクリア");
 
                 // Rounds the play time to whole seconds, e.g. 125.6 becomes 126.
-                int temp = int.Parse(gamePlayTimeTotal[i].ToString("0"));
+                int playSeconds = int.Parse(gamePlayTimeTotal[i].ToString("0"));
                 int hour=0,minute=0,second=0;
-				string hhmmss = GameData.GetHHMMSS(2, temp, ref hour, ref minute, ref second);
+				string hhmmss = GameData.GetHHMMSS(2, playSeconds, ref hour, ref minute, ref second);
                 // Pads the death count to width 5 so the columns line up.
                 string deadText = string.Format("{0,5}", allStageDeadNum[i]);
                 GUI.color = Color.black;

@@ -272,15 +272,15 @@ public class TitleOption : MonoBehaviour {
 				break;
 			case 4:
 				AudioSource.PlayClipAtPoint(seClip,transform.position,GameData.SeVolume);
-				int num = pinText.Length;
+				int length = pinText.Length;
 
                 // Backspace acts only when the PIN is non-empty, and submit only with at least one
                 // digit.
-                if (selected == 10 && num > 0)
+                if (selected == 10 && length > 0)
                 {
-					pinText = pinText.Substring(0,num-1);
+					pinText = pinText.Substring(0,length-1);
 				}
-				if(selected == 11 && num > 0)
+				if(selected == 11 && length > 0)
 				{
 					demo.PINButton();
 				}

@@ -53,8 +53,7 @@ public class TrackRecordDspScript : MonoBehaviour
 	{
 		SaveLoadScript.TrackRecordTrueSave(no);
 		GameData.AddTrackRecordFlg(no);
-		string txt = string.Empty;
-		txt = "【実績解除】" + GameData.GetTrackRecord1(no) + " \n" + GameData.GetTrackRecord2(no);
+		string txt = "【実績解除】" + GameData.GetTrackRecord1(no) + " \n" + GameData.GetTrackRecord2(no);
 		this.tweetScript.PostTweet(txt);
 
 		GameData.AddTrackRecordPool(no);
