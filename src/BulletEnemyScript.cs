@@ -9,16 +9,16 @@ public class BulletEnemyScript : MonoBehaviour {
 	void Start () {
 		// Integer division: stages 0-4 give 0, stages 5-9 give 1. Difficulty 0 forces 0 and
 		// difficulty 2 forces 11, so the speed is 10 to 12.2.
-		int a = GameData.StageNo/5;
+		int diff = GameData.StageNo/5;
 		switch(GameData.Difficult){
 		case 0:
-			a = 0;
+			diff = 0;
 			break;
 		case 2:
-			a = 11;
+			diff = 11;
 			break;
 		}
-		speed = speed + (a * 0.2f);
+		speed = speed + (diff * 0.2f);
 		
 		startPosition = transform.position;
 	}

@@ -229,8 +229,8 @@ public class Enemy1Script : MonoBehaviour {
 		// Starts a new flash coroutine every frame while damageFlg is set; the flash lasts
 		// damage/10 seconds, e.g. 0.5 s for a dagger.
 		if(damageFlg){
-			float level = (float)damage/10;
-			StartCoroutine("Time3", level);
+			float time = (float)damage/10;
+			StartCoroutine("Time3", time);
 		}
 	}
 	void Progress() {

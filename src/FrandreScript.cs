@@ -454,10 +454,10 @@ public class FrandreScript : MonoBehaviour {
 		
 		// Seeding from whole seconds means calls within the same second pick the same taunt.
 		UnityEngine.Random.seed = (int)Time.time;
-		int num = UnityEngine.Random.Range(0,5);
+		int tauntNo = UnityEngine.Random.Range(0,5);
 		string message = string.Empty;
 		
-		switch(num){
+		switch(tauntNo){
 			case 0:
 				message = "ウフフ";
 				break;

@@ -485,8 +485,7 @@ public class GameScript : MonoBehaviour {
 			
 			GUI.color = Color.black * fontAlpha;
 			GUI.Label(new Rect(101, 739, 150, 100), "" + playerScript.Warning);
-			int alpha255 = Mathf.Clamp((int)(255 * fontAlpha), 0, 255);
-			byte alpha = (byte)alpha255; 
+			byte alpha = (byte)Mathf.Clamp((int)(255 * fontAlpha), 0, 255);
 			if(playerScript.Warning > 1) {
 				GUI.color = new Color32(190, 175, 125, alpha);
 			}else {
@@ -542,10 +541,9 @@ public class GameScript : MonoBehaviour {
 		if(messageArray.Count > 0) {
 			float up = 0.0f;
 			Message message = (Message)messageArray[0];
-			bool upme = message.up;
-			if(upme == false) {
+			if(message.up == false) {
 				up = 500;
-			}else if(upme == leftUpWindow) {
+			}else if(message.up == leftUpWindow) {
 				up = 50;
 			}
 			GUI.DrawTexture(new Rect(240, up, 600, 200), texScreen);
@@ -572,8 +570,8 @@ public class GameScript : MonoBehaviour {
 				int hh = 0;
 				int mm = 0;
 				int ss = 0;
-				int use = int.Parse(score[0].ToString());
-				string timeName = GameData.GetHHMMSS(1, use, ref hh, ref mm, ref ss);
+				int seconds = int.Parse(score[0].ToString());
+				string timeName = GameData.GetHHMMSS(1, seconds, ref hh, ref mm, ref ss);
 				GUI.color = Color.white;
 				if(i == 0) {
 					GUI.color = Color.black;
@@ -584,8 +582,8 @@ public class GameScript : MonoBehaviour {
 				GUI.Label(new Rect(512 - i - 150, 384 - i, 500, 100), "いちばん");
 				GUI.Label(new Rect(512 - i, 384 - i, 500, 100), timeName);
 				
-				use = int.Parse(score[1].ToString());
-				timeName = GameData.GetHHMMSS(1, use, ref hh, ref mm, ref ss);
+				seconds = int.Parse(score[1].ToString());
+				timeName = GameData.GetHHMMSS(1, seconds, ref hh, ref mm, ref ss);
 				GUI.color = Color.white;
 				if(i == 0) {
 					GUI.color = Color.black;
@@ -595,8 +593,8 @@ public class GameScript : MonoBehaviour {
 				}
 				GUI.Label(new Rect(512 - i - 150, 424 - i, 500, 100), "にばん");
 				GUI.Label(new Rect(512 - i, 424 - i, 500, 100), timeName);
-				use = int.Parse(score[2].ToString());
-				timeName = GameData.GetHHMMSS(1, use, ref hh, ref mm, ref ss);
+				seconds = int.Parse(score[2].ToString());
+				timeName = GameData.GetHHMMSS(1, seconds, ref hh, ref mm, ref ss);
 				GUI.color = Color.white;
 				if(i == 0) {
 					GUI.color = Color.black;
@@ -617,17 +615,17 @@ public class GameScript : MonoBehaviour {
 			GUI.Label(new Rect(364, 515, 500, 100), "こんかい");
 			GUI.color = Color.white;
 			GUI.Label(new Rect(362, 514, 500, 100), "こんかい");
-			int hhFloat = 0;
-			int mmFloat = 0;
-			int ssFloat = 0;
+			int clearHh = 0;
+			int clearMm = 0;
+			int clearSs = 0;
 			// Seconds are rounded to whole numbers through the "0" format before int.Parse. This
 			// relies on the current culture giving plain digits.
-			int use1 = int.Parse(clearTime.ToString("0"));
-			string timeName1 = GameData.GetHHMMSS(1, use1, ref hhFloat, ref mmFloat, ref ssFloat);
+			int clearSeconds = int.Parse(clearTime.ToString("0"));
+			string clearTimeName = GameData.GetHHMMSS(1, clearSeconds, ref clearHh, ref clearMm, ref clearSs);
 			GUI.color = Color.black;
-			GUI.Label(new Rect(512, 514, 500, 100), timeName1);
+			GUI.Label(new Rect(512, 514, 500, 100), clearTimeName);
 			GUI.color = Color.white;
-			GUI.Label(new Rect(511, 513, 500, 100), timeName1);
+			GUI.Label(new Rect(511, 513, 500, 100), clearTimeName);
 			Texture2D medalTex = null;
 			string medalName = string.Empty;
 			switch(medalKind) {

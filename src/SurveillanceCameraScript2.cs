@@ -22,8 +22,8 @@ public class SurveillanceCameraScript2 : MonoBehaviour {
         if (other.gameObject.name=="Enemy")
         {
             enemy = other.gameObject;
-            Enemy1Script sc = enemy.GetComponent<Enemy1Script>();
-            sc.SetDestination();
+            Enemy1Script enemyScript = enemy.GetComponent<Enemy1Script>();
+            enemyScript.SetDestination();
         }
     }
 
