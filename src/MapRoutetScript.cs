@@ -2,10 +2,6 @@ using UnityEngine;
 
 public class MapRoutetScript : MonoBehaviour
 {
-	public MapRoutetScript ()
-	{
-	}
-	
 	// Use this for initialization
 	private void Awake () {
 		

@@ -2,10 +2,6 @@ using UnityEngine;
 
 public class NavRouteScript : MonoBehaviour
 {
-	public NavRouteScript ()
-	{
-	}
-
 	// Use this for initialization
 	void Start () {
 	}
