@@ -15,7 +15,7 @@ public class AdvScript : MonoBehaviour {
 	public int scriptNo = 1;
 	int scriptNoBk = -1;
 	ScriptText scriptText = new ScriptText();
-	ScriptText scriptText2 = new ScriptText();
+	ScriptText nextScriptText = new ScriptText();
 	System.Collections.ArrayList scriptArray = new System.Collections.ArrayList();
 
 	public bool runFlg = false;
@@ -85,7 +85,7 @@ public class AdvScript : MonoBehaviour {
 
 	int debugNowStageNo = -1;
 	
-	Hashtable ht = new Hashtable();
+	Hashtable advSelect = new Hashtable();
 	TrackRecordDspScript trackRecordDspScript;
 	
 	bool cancelDspFlg = false;
@@ -234,7 +234,7 @@ public class AdvScript : MonoBehaviour {
 		if(debugNowStageNo != -1 ){
 			nowStageNo = debugNowStageNo;
 		}
-		ht = SaveLoadScript.AdvSelectLoad(nowStageNo);
+		advSelect = SaveLoadScript.AdvSelectLoad(nowStageNo);
 
 		//プレイヤー実績取得
 		trackRecordDspScript = gameObject.GetComponent<TrackRecordDspScript>();
@@ -278,11 +278,11 @@ public class AdvScript : MonoBehaviour {
 		// This only logs the problem. The command is still queued.
 		if( text == string.Empty){
 			//空白のエラーメッセージを表示
-		    ScriptErroeMsg(commandText, "空白");
+		    ScriptErrorMsg(commandText, "空白");
 		}
 	}
 
-	void ScriptErroeMsg(string commandText, string msg)
+	void ScriptErrorMsg(string commandText, string msg)
 	{
 		print("スクリプトエラー："+ commandText + " " +  msg);
 	}
@@ -527,10 +527,10 @@ public class AdvScript : MonoBehaviour {
 			string keyName = scriptText.text2;
 			string faceName = scriptText.text3;
 			faceName = "graphics/" + faceName;
-			Texture2D ht = Resources.Load(faceName, typeof(Texture2D)) as Texture2D;
+			Texture2D faceTex = Resources.Load(faceName, typeof(Texture2D)) as Texture2D;
 			// Hashtable.Add throws on a duplicate key, so each face key may be registered only
 			// once per scene.
-			actorList.Add(keyName, ht);
+			actorList.Add(keyName, faceTex);
 			scriptNo++;
 		}
 	}
@@ -656,9 +656,7 @@ public class AdvScript : MonoBehaviour {
 		if (commandText == "Background" ){
 			string bkObjectName = scriptText.text2;
 
-			Texture2D ob = Resources.Load("Background/" + bkObjectName, typeof (Texture2D)) as Texture2D;
-
-			bkObject.renderer.material.mainTexture = ob;
+			bkObject.renderer.material.mainTexture = Resources.Load("Background/" + bkObjectName, typeof (Texture2D)) as Texture2D;
 			scriptNo++;
 		}
 	}
@@ -682,7 +680,7 @@ public class AdvScript : MonoBehaviour {
 				actorBaseChild[targetNo].commandFlg[4] = true;
 			}
 			else{
-				actorGameObjectChild[targetNo].renderer.material.mainTexture = (Texture) faceTexture;
+				actorGameObjectChild[targetNo].renderer.material.mainTexture = faceTexture;
 			}
 			scriptNo++;
 		}
@@ -886,14 +884,14 @@ public class AdvScript : MonoBehaviour {
 		if(commentM != string.Empty){
 			// The comment background reaches 40 pixels above and below the text area, so the band
 			// is commentH + 80 tall.
-			GUI.DrawTexture(new Rect(0, (float)(commentY - 40), 1024, (float)(commentH + 80)), texScreen);
+			GUI.DrawTexture(new Rect(0, commentY - 40, 1024, commentH + 80), texScreen);
 			float timeNow = Time.time - timeNextBase;
 			// sin(t*5) swings between -1 and 1 about every 1.26 seconds. Negative values make the
 			// next mark invisible, so it blinks.
 			float alp = Mathf.Sin(timeNow * 5);
 			
 			GUI.color = new Color(1.0f, 1.0f, 1.0f, alp);
-			GUI.DrawTexture(new Rect(980, (float)(commentY + commentH), 32, 32), nextMark, ScaleMode.StretchToFill, true);
+			GUI.DrawTexture(new Rect(980, commentY + commentH, 32, 32), nextMark, ScaleMode.StretchToFill, true);
 
 			GUI.color = new Color(1.0f, 1.0f, 1.0f, 1.0f);
 			
@@ -925,12 +923,11 @@ public class AdvScript : MonoBehaviour {
 		}
 		else{
 			//表情ファイル画像
-			int iScriptNo = scriptNo;
-			scriptText2 = (ScriptText)scriptArray[iScriptNo];
+			nextScriptText = (ScriptText)scriptArray[scriptNo];
 
-			string actionTmp = scriptText2.text1;
-			string nameTmp = scriptText2.text3;
-			string faceTmp = scriptText2.text4;
+			string actionTmp = nextScriptText.text1;
+			string nameTmp = nextScriptText.text3;
+			string faceTmp = nextScriptText.text4;
 			if (actionTmp == "MessageDisplay"){
 				messageFlg = true;
 				if(nameTmp != string.Empty){
@@ -984,18 +981,18 @@ public class AdvScript : MonoBehaviour {
 
 			// Keys are "stage-1" to "stage-3", for example "4-2". A value of "0" marks a choice
 			// not yet taken, which is drawn in 【】.
-			string ht1 = (string)ht[nowStageNo.ToString() + "-1"];
-			string ht2 = (string)ht[nowStageNo.ToString() + "-2"];
-			string ht3 = (string)ht[nowStageNo.ToString() + "-3"];
+			string advSelect1 = (string)advSelect[nowStageNo.ToString() + "-1"];
+			string advSelect2 = (string)advSelect[nowStageNo.ToString() + "-2"];
+			string advSelect3 = (string)advSelect[nowStageNo.ToString() + "-3"];
 
-			if(ht1 == "0"){
+			if(advSelect1 == "0"){
 				GUI.Label(new Rect(201, 501, 740, 100), "【" + selectText[0] + "】");
 			}
 			else{
 				GUI.Label(new Rect(201, 501, 740, 100), selectText[0]);
 			}
 			
-			if(ht2 == "0"){
+			if(advSelect2 == "0"){
 				GUI.Label(new Rect(201, 551, 740, 100), "【" + selectText[1] + "】");
 			}
 			else{
@@ -1005,7 +1002,7 @@ public class AdvScript : MonoBehaviour {
 			// The shadow pass checks only the difficulty, but the white pass below also shows the
 			// third choice in debug mode.
 			if(GameData.Difficult >= 2 ){
-				if(ht3 == "0"){
+				if(advSelect3 == "0"){
 					GUI.Label(new Rect(201, 601, 740, 100), "【" + selectText[2] + "】");
 				}
 				else{
@@ -1015,14 +1012,14 @@ public class AdvScript : MonoBehaviour {
 
 			GUI.color = Color.white;
 			//選択肢テキスト
-			if(ht1 == "0"){
+			if(advSelect1 == "0"){
 				GUI.Label(new Rect(200, 500, 740, 100), "【" + selectText[0] + "】");
 			}
 			else{
 				GUI.Label(new Rect(200, 500, 740, 100), selectText[0]);
 			}
 			
-			if(ht2 == "0"){
+			if(advSelect2 == "0"){
 				GUI.Label(new Rect(200, 550, 740, 100), "【" + selectText[1] + "】");
 			}
 			else{
@@ -1030,7 +1027,7 @@ public class AdvScript : MonoBehaviour {
 			}
 
 			if( GameData.Difficult >= 2 || debugNowStageNo != -1){
-				if(ht3 == "0"){
+				if(advSelect3 == "0"){
 					GUI.Label(new Rect(200, 600, 740, 100), "【" + selectText[2] + "】");
 				}
 				else{
@@ -1373,24 +1370,24 @@ public class AdvScript : MonoBehaviour {
 							// runs and increments scriptNo to the line after it.
 							scriptNo = i;
 							SaveLoadScript.AdvSelectCountLoad();
-							print(ht[selectLabelTmp]);
-							string htNowValue = (string)ht[selectLabelTmp];
+							print(advSelect[selectLabelTmp]);
+							string advSelectNowValue = (string)advSelect[selectLabelTmp];
 							// "0" means this choice has not been taken before. The global select
 							// count is increased only the first time each label is chosen.
-							if( htNowValue == "0"){
+							if( advSelectNowValue == "0"){
 								//まだ取得していないものを取得した場合カウントを増やす
 								print("add");
 								SaveLoadScript.AdvSelectCountSave();
 							}
 							//選択値を更新
-							ht[selectLabelTmp] = "1";
+							advSelect[selectLabelTmp] = "1";
 
 							int nowStageNo = GameData.StageNo;
 							if(debugNowStageNo != -1 ){
 								nowStageNo = debugNowStageNo;
 							}
 								
-							SaveLoadScript.AdvSelectSave(ht, nowStageNo);
+							SaveLoadScript.AdvSelectSave(advSelect, nowStageNo);
 							// The achievement is granted once the total of distinct first-time
 							// choices reaches 150, and only if its flag is not already set.
 							if(GameData.SelectCount >= 150){

@@ -55,9 +55,9 @@ public class Script23 : MonoBehaviour {
 		script.ScFaceChange (3, "sakuya_normal", false);
 		script.ScFaceChange (4, "patchouli_normal", false);
 		// The three fairies stand 1.4 apart, at 1.4, 0 and -1.4.
-		script.ScPosition (1, (float)1.4, (float)0);
-		script.ScPosition (0, (float)0, (float)0);
-		script.ScPosition (2, (float)-1.4, (float)0);
+		script.ScPosition (1, 1.4f, 0);
+		script.ScPosition (0, 0, 0);
+		script.ScPosition (2, -1.4f, 0);
 		script.ScCurtainOpen ("slow");
 
 		script.ScMessageDisplay ("スター","star_normal","っ！　二人とも、この先に誰かいるわ！");
@@ -71,8 +71,8 @@ public class Script23 : MonoBehaviour {
 		script.ScMove (2, 180, 3.5f, 6, true);
 		script.ScCurtainClose ("fast");
 		// Slots 3 and 4 are placed while the curtain is closed, so the jump into view is hidden.
-		script.ScPosition (3, 0, (float)0);
-		script.ScPosition (4, 3, (float)0);
+		script.ScPosition (3, 0, 0);
+		script.ScPosition (4, 3, 0);
 		script.ScCurtainOpen ("fast");
 		script.ScMessageDisplay ("パチュリー","patchouli_normal","ここは大丈夫。それと咲夜、香霖堂にいってこのリストの物を･･････");
 		script.ScMessageDisplay ("咲夜","sakuya_normal","またですか･･････");
@@ -85,9 +85,9 @@ public class Script23 : MonoBehaviour {
 		script.ScMove (3, 0, 2, 5, true);
 		// The fairies come back in from the left, 1.2 apart behind one another, and walk in to
 		// where the other two stood.
-		script.ScPosition (0, (float)-4.5, (float)0);
-		script.ScPosition (1, (float)-5.7, (float)0);
-		script.ScPosition (2, (float)-6.9, (float)0);
+		script.ScPosition (0, -4.5f, 0);
+		script.ScPosition (1, -5.7f, 0);
+		script.ScPosition (2, -6.9f, 0);
 		script.ScSe("tm2_fadeout000");
 		script.ScMove (0, 0, 3.5f, 4, false);
 		script.ScMove (1, 0, 3.5f, 4, false);
@@ -118,7 +118,7 @@ public class Script23 : MonoBehaviour {
 		script.ScSe("ta_fa_maho06");
 		// Slot 3 is set straight to 2.5 with no move, so she appears beside the fairies with no
 		// walk-in.
-		script.ScPosition (3, (float)2.5, (float)0);
+		script.ScPosition (3, 2.5f, 0);
 		script.ScMessageDisplay ("咲夜","sakuya_normal","何をしているのですか");
 		script.ScMessageDisplay ("スター","star_normal","うそっ、気づかなかったわ！");
 		script.ScMessageDisplay ("ルナ","luna_normal","と、とにかく！");

@@ -55,13 +55,13 @@ public class Script24 : MonoBehaviour {
 		script.ScFaceChange (2, "star_normal2", false);
 		script.ScFaceChange (3, "remilia_normal", false);
 		script.ScFaceChange (4, "meirin_normal", false);
-		script.ScPosition (0, (float)0.2, (float)0);
-		script.ScPosition (1, -1, (float)0);
-		script.ScPosition (2, (float)-2.2, (float)0);
+		script.ScPosition (0, 0.2f, 0);
+		script.ScPosition (1, -1, 0);
+		script.ScPosition (2, -2.2f, 0);
 		// Slot 3 starts off the right edge at 4.5 and walks in after the curtain opens, while slot
 		// 4 stays put at 1.5.
-		script.ScPosition (4, (float)1.5, (float)0);
-		script.ScPosition (3, (float)4.5, (float)0);
+		script.ScPosition (4, 1.5f, 0);
+		script.ScPosition (3, 4.5f, 0);
 		script.ScCurtainOpen ("slow");
 		script.ScSe("tm2_footstep000");
 		script.ScMove(3,180,2f,1.5f,true);
@@ -144,10 +144,10 @@ public class Script24 : MonoBehaviour {
 		// new position after it.
 		script.Reset(3);
 		// The fairies keep their 1.2 spacing, with the chaser 2.1 behind the last one.
-		script.ScPosition (0, (float)4.5, (float)0);
-		script.ScPosition (1, (float)5.7, (float)0);
-		script.ScPosition (2, (float)6.9, (float)0);
-		script.ScPosition (4, (float)9, (float)0);
+		script.ScPosition (0, 4.5f, 0);
+		script.ScPosition (1, 5.7f, 0);
+		script.ScPosition (2, 6.9f, 0);
+		script.ScPosition (4, 9f, 0);
 		script.ScCurtainOpen ("fast");
 		script.ScSe("tm2_fadeout000");
 		// All four move 13.5 at the same speed, so the gaps between them stay the same across the
@@ -159,10 +159,10 @@ public class Script24 : MonoBehaviour {
 		script.ScMessageDisplay ("サニー","sanny_normal","こっち、こっちよ！");
 		script.ScMessageDisplay ("紅美鈴","meirin_normal","！！　ま、待て－！");
 		// Giving the second pass a y of 1.5 sets it apart from the first pass.
-		script.ScPosition (0, (float)-4.5, (float)1.5);
-		script.ScPosition (1, (float)-5.7, (float)1.5);
-		script.ScPosition (2, (float)-6.9, (float)1.5);
-		script.ScPosition (4, (float)-9, (float)1.5);
+		script.ScPosition (0, -4.5f, 1.5f);
+		script.ScPosition (1, -5.7f, 1.5f);
+		script.ScPosition (2, -6.9f, 1.5f);
+		script.ScPosition (4, -9f, 1.5f);
 		script.ScSe("tm2_fadeout000");
 		script.ScMove (0, 0, 3.5f, 13.5f, false);
 		script.ScMove (1, 0, 3.5f, 13.5f, false);
@@ -170,10 +170,10 @@ public class Script24 : MonoBehaviour {
 		script.ScMove (4, 0, 3.5f, 13.5f, true);
 		// The last pass covers only 6.5, so the group stops partway across the screen for the
 		// closing lines.
-		script.ScPosition (0, (float)4.5, (float)0);
-		script.ScPosition (1, (float)5.7, (float)0);
-		script.ScPosition (2, (float)6.9, (float)0);
-		script.ScPosition (4, (float)9, (float)0);
+		script.ScPosition (0, 4.5f, 0);
+		script.ScPosition (1, 5.7f, 0);
+		script.ScPosition (2, 6.9f, 0);
+		script.ScPosition (4, 9f, 0);
 		script.ScSe("tm2_fadeout000");
 		script.ScMove (0, 180, 3.5f, 6.5f, false);
 		script.ScMove (1, 180, 3.5f, 6.5f, false);

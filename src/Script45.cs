@@ -9,7 +9,7 @@ public class Script45 : MonoBehaviour {
 	
 	void Start () {
 		//スクリプトで使うメソッドがあるので取得しておく
-		script = (AdvScript)transform.GetComponent<AdvScript> ();
+		script = transform.GetComponent<AdvScript> ();
 		
 		//Debug
 		if(script.DebugNowStageNo == -1){
