@@ -6,7 +6,6 @@ using UnityEngine;
 /// </summary>
 public class ActorBase : MonoBehaviour {
 	
-	// P[WXfr
 	public GameObject gameSystem;
 	public string commandText = string.Empty;
 	public int angle = -1;
@@ -42,10 +41,10 @@ public class ActorBase : MonoBehaviour {
 		ScriptRun();
 	}
 	
-	// ASƎs
+	// Runs the command flags set by AdvScript.
 	private void ScriptRun(){
 		
-		// 0 ړ
+		// 0: move
 		if (commandFlg[0]){
 			// Resets the distance walked so each move counts from zero; index 1 then carries the
 			// move across frames.

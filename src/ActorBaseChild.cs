@@ -7,7 +7,6 @@ using System.Collections;
 /// </summary>
 public class ActorBaseChild : MonoBehaviour {
 	
-	// P[WXfr
 	public GameObject gameSystem;
 	public string commandText = string.Empty;
 	
@@ -27,13 +26,12 @@ public class ActorBaseChild : MonoBehaviour {
 	private AdvScript advScript;
 	public bool[] commandFlg = new bool[12];
 	
-	// AjChp
+	// Length of the clip started by index 10.
 	private float animTime;
 	
-	// CSV_
 	private AnimationState animationState;
 	
-	// faŽspC
+	// When set, the script waits for the clip to end.
 	public bool delay;
 	
 	// Start is called once before the first execution of Update after the MonoBehaviour is created
@@ -46,22 +44,22 @@ public class ActorBaseChild : MonoBehaviour {
 		ScriptRun();
 	}
 	
-	// ASƎs
+	// Runs the command flags set by AdvScript.
 	private void ScriptRun(){
 		
-		// 4 u
+		// 4: turn
 		FaceAniIni(4);
 		FaceAniRun(5);
 		
-		// 6 u
+		// 6: turn
 		FaceAniIni(6);
 		FaceAniRun(7);
 		
-		// 8 u
+		// 8: turn
 		FaceAniIni(8);
 		FaceAniRun(9);
 		
-		// 10 A
+		// 10: animation
 		if (commandFlg[10]){
 			
 			print("test2");
@@ -76,7 +74,6 @@ public class ActorBaseChild : MonoBehaviour {
 			commandFlg[10] = false;
 			commandFlg[11] = true;
 			
-			// ヘҖSẴAꥌ4̏ꍇ
 			if (!delay){
 				// Without delay the coroutine waits zero seconds, so the script advances right
 				// away while the clip keeps playing.
@@ -86,7 +83,7 @@ public class ActorBaseChild : MonoBehaviour {
 		}
 	}
 	
-	// sԑҋ@RsubstBp[`
+	// Moves the script on once the clip time has passed.
 	IEnumerator Time1(float time){
 	
 		yield return new WaitForSeconds(time);
@@ -96,7 +93,7 @@ public class ActorBaseChild : MonoBehaviour {
 		
 	}
 	
-	// ʏ̕sA
+	// Sets up a turn.
 	private void FaceAniIni(int i){
 		if (commandFlg[i]){
 			switch (i){
@@ -124,7 +121,7 @@ public class ActorBaseChild : MonoBehaviour {
 		}
 	}
 	
-	// ʏ̕sAs
+	// Runs a turn.
 	private void FaceAniRun(int i){
 		
 		
@@ -132,9 +129,7 @@ public class ActorBaseChild : MonoBehaviour {
 			float rate;
 			// Index 7 snaps at once instead of easing.
 			if (i == 7){
-				if (i == 7){
-					transform.renderer.material.mainTexture = mainTexture;
-				}
+				transform.renderer.material.mainTexture = mainTexture;
 				transform.rotation = toRot;
 				rate = 1.0f;
 			}
@@ -148,7 +143,7 @@ public class ActorBaseChild : MonoBehaviour {
 			if (localAngle.y == toAngle.y || rate * 4.0f >= 1.0f){
 				transform.rotation = toRot;
 				commandFlg[i] = false;
-				// F8̏ꍇMH
+				// Index 10 starts a clip, so the last turn sets no next flag.
 				if (i != 9){
 					commandFlg[i+1] = true;
 				}
