@@ -10,10 +10,10 @@ public static class Play
 	/// <summary>Runs one command; answers a message when the command is not understood.</summary>
 	public static string Run(string line)
 	{
-		string[] w = line.Trim().Split(' ', 2, StringSplitOptions.RemoveEmptyEntries);
-		if (w.Length == 0) return null;
-		string arg = w.Length > 1 ? w[1] : "";
-		switch (w[0])
+		string[] words = line.Trim().Split(' ', 2, StringSplitOptions.RemoveEmptyEntries);
+		if (words.Length == 0) return null;
+		string arg = words.Length > 1 ? words[1] : "";
+		switch (words[0])
 		{
 		case "wait":
 			Engine.Run(float.Parse(arg, CultureInfo.InvariantCulture));
@@ -33,8 +33,8 @@ public static class Play
 			Engine.Frame();
 			break;
 		case "axis":
-			string[] a = arg.Split(' ');
-			Engine.SetAxis(a[0], float.Parse(a[1], CultureInfo.InvariantCulture));
+			string[] axis = arg.Split(' ');
+			Engine.SetAxis(axis[0], float.Parse(axis[1], CultureInfo.InvariantCulture));
 			Engine.Frame();
 			break;
 		case "type":
@@ -47,8 +47,8 @@ public static class Play
 			Engine.Frame();
 			break;
 		case "slide":
-			string[] s = arg.Split(' ');
-			Engine.Slide(int.Parse(s[0]), float.Parse(s[1], CultureInfo.InvariantCulture));
+			string[] slider = arg.Split(' ');
+			Engine.Slide(int.Parse(slider[0]), float.Parse(slider[1], CultureInfo.InvariantCulture));
 			Engine.Frame();
 			break;
 		case "tap":

@@ -174,10 +174,10 @@ public static class GameData
 		byte[] all = System.Convert.FromBase64String(text);
 		using(Aes aes = CreateAes(password))
 		{
-			byte[] iv = new byte[16];
-			System.Array.Copy(all, iv, 16);
+			byte[] iv = new byte[aes.IV.Length];
+			System.Array.Copy(all, iv, iv.Length);
 			aes.IV = iv;
-			byte[] plain = aes.CreateDecryptor().TransformFinalBlock(all, 16, all.Length - 16);
+			byte[] plain = aes.CreateDecryptor().TransformFinalBlock(all, iv.Length, all.Length - iv.Length);
 			return Encoding.UTF8.GetString(plain);
 		}
 	}
