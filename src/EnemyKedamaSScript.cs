@@ -105,21 +105,21 @@ public class EnemyKedamaSScript : MonoBehaviour {
 		
 
 		// Integer division: stages 0-4 give 0, 5-9 give 1, so difficulty rises every five stages.
-		int stageNoTmp = GameData.StageNo / 5;
+		int diff = GameData.StageNo / 5;
 		switch(GameData.Difficult){
 			case 0:
-				stageNoTmp = 0;
+				diff = 0;
 				searchDistance = searchDistance / 2;
 				break;
 			case 2:
 				// Hard difficulty jumps straight to the top step of 11, e.g. normal speed 1 + 11 *
 				// 0.1 = 2.1 and a small foe's shot interval 5 - 1.1 = 3.9 seconds.
-				stageNoTmp = 11;	// カンストは11
+				diff = 11;	// カンストは11
 				break;
 		}
-		normalSpeed += stageNoTmp * 0.1f;
-		attackSpeed += stageNoTmp * 0.1f;
-		interval -= stageNoTmp * 0.1f;
+		normalSpeed += diff * 0.1f;
+		attackSpeed += diff * 0.1f;
+		interval -= diff * 0.1f;
 		
 	}
 	

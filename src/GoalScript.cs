@@ -11,7 +11,6 @@ public class GoalScript : MonoBehaviour {
 	private PlayerScript playerScript;
 	private ThirdPersonCamera thirdPersonCamera;
 	private ThirdPersonController thirdPersonController;
-	private string test = string.Empty;
 	private int wallNo;
 	private bool wallFlg;
 	
