@@ -95,12 +95,12 @@ public class TitleDifficultScript : MonoBehaviour {
 		if(oldInput != Input.GetAxisRaw("Vertical") * GameData.VerticalInvert && Input.GetAxisRaw("Vertical") * GameData.VerticalInvert == -1)
 		{
 			// Lowest index allowed is 0, highest is 2, or 3 once the record flag unlocks Hard.
-			int num = 2;
+			int maxIndex = 2;
 			if(GameData.GetTrackRecordFlg(0))
 			{
-				num = 3;
+				maxIndex = 3;
 			}
-			if(selectIndex < num)
+			if(selectIndex < maxIndex)
 			{
 				AudioSource.PlayClipAtPoint(seClip,transform.position,GameData.SeVolume);
 				selectIndex++;
