@@ -219,9 +219,9 @@ public class AdvScript : MonoBehaviour {
 		texFullScreen = Resources.Load(texScreenName, typeof(Texture2D)) as Texture2D; 
 
 		//メッセージ送りマーク
-		string nextMark1 = "selectMark";
-		nextMark1 = "graphics/" + nextMark1;
-		nextMark = Resources.Load(nextMark1, typeof(Texture2D)) as Texture2D; 
+		string nextMarkName = "selectMark";
+		nextMarkName = "graphics/" + nextMarkName;
+		nextMark = Resources.Load(nextMarkName, typeof(Texture2D)) as Texture2D; 
 
 		//選択用SE
 		string seNameSelect = "SE/ta_ta_tyupi01";
